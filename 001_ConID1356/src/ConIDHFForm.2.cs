@@ -5,7 +5,6 @@ using ConID1356.Properties;
 using System.Threading;
 using System.Drawing;
 using System.ComponentModel;
-using ConID1356.BootloaderMessage;
 using System.Drawing.Printing;
 using System.Timers;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -2650,226 +2649,35 @@ namespace ConID1356
 
         #region Initialization
 
-        private GroupBox groupBoxADMact;
-        private PictureBox pictureBoxADDMLE;
-        private GroupBox groupBoxAdress;
-        private Label labelValueEEPROMADD;
-        private Label label6;
-        private GroupBox groupBoxAdresseMode;
-        private RadioButton radioButtonAdresseFromPOT;
-        private RadioButton radioButtonAdresseFromEEPROM;
-        private Button buttonSetAdress;
-        private NumericUpDown numericUpDownAdd;
-        private Label labelActualValue;
-        private Button buttonOkAdM;
-        private ToolStripContainer toolStripContainer1;
-        private SplitContainer splitContainerMain;
-        private Panel ConfigPanel;
-        private GroupBox groupBoxInit;
-        private ComboBox cbcomport;
-        private Button btCancelConfig;
-        private CheckBox checkBoxENMode;
-        private CheckBox checkBoxDNMode;
-        private CheckBox checkBoxPBMode;
-        private GroupBox groupBoxScanZone;
-        private Label label10;
-        private Label label9;
-        private NumericUpDown numericUpDownScanStop;
-        private NumericUpDown numericUpDownScanStart;
-        private PictureBox pictureBoxBUSInit;
-        private Label label1;
-        private Label label3;
         /// <summary>
         /// A Maximum of 16 matches the default scan zone of 0 to 15, which covers 16 addresses.
         /// </summary>
-        private ProgressBar progressBar;
         /// <summary>
         /// Limited to 250 through 255, and starts at 250.
         /// </summary>
-        private NumericUpDown SourceAdresse;
-        private Label label4;
-        private Label label2;
-        private ComboBox Baudrate;
-        private Button Configure;
-        private CheckBox checkBoxMemo;
-        private Panel BusPanel;
-        private SplitContainer splitContainerWorkingZone;
-        private SplitContainer splitContainer1;
-        private TreeView treeViewArchitectur;
-        private Panel panel1;
-        private Label label8;
-        private Label label7;
-        private Button buttonBootload;
-        private Button buttonAdressManager;
-        private Panel panelBootload;
-        private GroupBox groupBox2;
-        private PictureBox pictureBox2;
-        private PictureBox pictureBox3;
-        private Button buttonBootloadStart;
-        private TextBox textBox3;
-        private Panel panelAdressManager;
-        private GroupBox groupBoxMLEADDWarning;
-        private TextBox textBox2;
-        private TextBox textBox1;
-        private PictureBox pictureBox1;
-        private Panel MLEView;
-        private SplitContainer splitContainerMLE;
-        private Button buttonRWMReconfiguration;
-        private Label labelFw;
-        private Button buttonExecuteMLE;
-        private GroupBox groupBoxResult;
-        private TextBox textBoxErrorCodeMLE;
-        private TextBox textBoxResultMLE;
-        private Label labelErrorCode;
-        private GroupBox groupBox1;
-        private CheckBox checkBoxBroadCast;
-        private NumericUpDown numericUpDownDataMLE;
-        private ComboBox cbMLEBaudrate;
-        private RadioButton radioButtonDECMLE;
-        private RadioButton radioButtonMLEHex;
-        private RadioButton radioButtonMleFieldOFF;
-        private RadioButton radioButtonMLEFieldOn;
-        private Label labelDataMLE;
-        private Label labelAdresseMLE;
         /// <summary>
         /// Accepts addresses 0 through 199.
         /// </summary>
-        private NumericUpDown numericUpDownAdresseMLE;
-        private Label labelAdd;
-        private Label labelType;
-        private Label labelCommand;
-        private ComboBox comboBoxActionMLE;
-        private PictureBox pictureBoxMLE;
-        private TableLayoutPanel tableLayoutPanelTAG;
-        private Panel TagView;
-        private SplitContainer splitContainer2;
-        private Label labelTagNbBit;
-        private Label labelTAGNbBloc;
-        private Label labelTagUID;
-        private Label labelTagRWMNB;
-        private PictureBox pictureBoxTagTAG;
-        private PictureBox pictureBoxTagWave;
-        private PictureBox pictureBoxTagMLE;
-        private SplitContainer splitContainer3;
-        private ComboBox comboBoxTagCommand;
-        private Label labelTagCommand;
-        private GroupBox groupBoxMode;
-        private RadioButton radioButtonTagAll;
-        private RadioButton radioButtonTagAdressed;
-        private RadioButton radioButtonTagSelected;
-        private Label labelTagUIDselect;
-        private TextBox textBoxTagUID;
-        private Button buttonTagExecute;
-        private GroupBox groupBoxTagDataRe;
-        private GroupBox groupBoxTAGPW;
-        private Label labelTAGPWID;
-        private ComboBox comboBoxTAGPWID;
-        private Label labelTAGPW;
-        private TextBox textBoxTagPWXOR;
-        private Label labelTAGPWXOR;
-        private TextBox textBoxTAGRN;
-        private NumericUpDown numericUpDownPW;
-        private Button buttonTAGGetRN;
-        private Label labelOptionFlag;
-        private CheckBox checkBoxTagOtionFlag;
-        private GroupBox groupBoxCode;
-        private RadioButton radioButtonTagConHex;
-        private RadioButton radioButtonTagComDec;
-        private NumericUpDown numericUpDownTagNb;
-        private Label labelTagNubOfBloc;
-        private Label labelTagBlocStart;
-        private ComboBox comboBoxLockOption;
-        private NumericUpDown numericUpDownTagAdd;
-        private GroupBox groupBoxTagResult;
-        private Label lbtagResRN;
-        private GroupBox groupBoxTagDataCode;
-        private RadioButton radioButtonAscii;
-        private RadioButton radioButtonTagDec;
-        private RadioButton radioButtonTAGHex;
-        private Label lbUIDD;
-        private Label lbUIDT;
-        private TextBox textBoxGridBytes;
-        private Label lbIcRefD;
-        private Label lbBlockSD;
-        private Label lbNbBlocD;
-        private Label lbAFID;
-        private Label lbDSFIDD;
-        private Label lbIcRefT;
-        private Label lbBlockST;
-        private Label lbNbBlocT;
-        private Label AfiTitleLabel;
-        private Label lbDSFIDT;
-        private DataGridView dataGridViewMEMORY;
-        private ContextMenuStrip contextMenuStripMemory;
-        private ToolStripMenuItem exportToolStripMenuItem;
-        private ToolStripMenuItem printToolStripMenuItem1;
-        private TextBox textBoxTagErrorCode;
-        private Label labelTagErrorCode;
-        private Panel BusView;
-        private PictureBox pictureBoxNetTap;
-        private TabControl tabControljournal;
-        private TabPage tabPacket;
-        private TreeView treeViewPacket;
-        private ContextMenuStrip contextMenuStripPacket;
-        private ToolStripMenuItem développerTousToolStripMenuItem;
-        private ToolStripMenuItem développerToolStripMenuItem;
-        private ToolStripMenuItem réduireTousToolStripMenuItem;
-        private ToolStripMenuItem réduireToolStripMenuItem;
-        private ToolStripMenuItem exporterToolStripMenuItem;
-        private ToolStripMenuItem importerToolStripMenuItem;
-        private ToolStripMenuItem printToolStripMenuItem2;
-        private ToolStripMenuItem printToolStripMenuItem3;
-        private ToolStripMenuItem clearAllToolStripMenuItem;
-        private ToolStripMenuItem clearSelectedNodeToolStripMenuItem;
         /// <summary>
         /// Images are picked by position: 0 error, 1 right arrow, 2 left arrow, 3 plain element.
         /// The packet tree uses 3 by default, so inserting an image shifts every later index.
         /// </summary>
-        private ImageList INOUTList;
-        private TabPage tabMessage;
-        private TreeView treeViewMessage;
         /// <summary>
         /// Positions are 0 check, 1 warning and 2 error. Adding an image in front renumbers the
         /// rest.
         /// </summary>
-        private ImageList MessageList;
-        private ToolStrip toolStrip1;
-        private ToolStripButton toolStripButtonConfig;
-        private ToolStripSeparator toolStripSeparator1;
-        private ToolStripButton toolStripButtonStop;
-        private ToolStripButton toolStripButtonStatusRefresh;
-        private ToolStripButton toolStripButtonStart;
-        private ToolStripLabel toolStripLabel1;
-        private ToolStripComboBox toolStripTextBoxTime;
-        private ToolStripSeparator toolStripSeparator2;
-        private ToolStripButton toolStripButtonBUS;
-        private ToolStripSeparator toolStripSeparator3;
-        private ToolStripDropDownButton Help;
-        private ToolStripMenuItem HelptoolStripMenuItem;
-        private ToolStripMenuItem aboutToolStripMenuItem;
         /// <summary>
         /// Fully qualified because System.Timers is also imported and has its own Timer. This one
         /// ticks on the UI thread, and it is enabled at 10 ms from the moment the form is built.
         /// </summary>
-        private System.Windows.Forms.Timer ActualisePacketLog;
-        private BackgroundWorker ReadArchitecture;
-        private OpenFileDialog openFileDialog;
         /// <summary>
         /// Tree nodes pick icons by index from 0 to 42, so adding or reordering images changes
         /// which icon every later index shows.
         /// </summary>
-        private ImageList SystemRFID;
-        private PrintDocument MyPrintDocument;
         /// <summary>
         /// Fires every 2000 ms, the same value the refresh time box starts with. It starts
         /// disabled.
         /// </summary>
-        private System.Windows.Forms.Timer Polling;
-        private HelpProvider helpProvider1;
-        private OpenFileDialog openHexFileDialog;
-        private ToolStripButton toolStripButton2;
-        private ToolStripButton toolStripButton1;
-        private System.IO.Ports.SerialPort serialPort1;
 
         #endregion
         

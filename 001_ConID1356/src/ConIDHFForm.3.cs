@@ -3,17 +3,11 @@ using System.Collections.Generic;
 using System.Collections;
 using System.IO.Ports;
 using System.Windows.Forms;
-using Bootloader;
 
 namespace ConID1356
 {
     public partial class ConIDHFForm : Form
     {
-        /// <summary>
-        /// Variable nécessaire au concepteur.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
         public ConIDHFForm()
         {
             InitializeComponent();
@@ -132,7 +126,7 @@ namespace ConID1356
                         // Queries address 254, the same address for which ActivateMLEView leaves
                         // out the address commands.
                         Fennobex.RFID.ConIDHF.Info inf = act.RWMInfo(254);
-                        if (inf.AckCode == Fennobex.RFID.ConIDHF.Acknldg.OK)
+                        if (inf.AckCode == Fennobex.RFID.ConIDHF.Acknldg.OperationSuccessful)
                         {
                             // A Type not in the switch keeps this empty name, so the port is still
                             // listed but without a model name.
@@ -290,11 +284,11 @@ namespace ConID1356
                 BoutonTag[i].Tag = RWM;
                 tableLayoutPanelTAG.Controls.Add(TagInfo[i], 1, i);
                 // FRAM and Fuji tags get their own picture; every other type uses the generic one.
-                if (t.TAGtype == Fennobex.RFID.TAG.Type.FRAM2kB)
+                if (t.TAGtype == Fennobex.RFID.TAG.Type.FRAM)
                 {
                     BoutonTag[i].BackgroundImage = global::ConID1356.Properties.Resources.TAGFRAM;
                 }
-                else if (t.TAGtype == Fennobex.RFID.TAG.Type.FujiSLF560Plus)
+                else if (t.TAGtype == Fennobex.RFID.TAG.Type.LF)
                 {
                     BoutonTag[i].BackgroundImage = global::ConID1356.Properties.Resources.TAG_BF;
                 }
@@ -319,52 +313,52 @@ namespace ConID1356
             // A type not listed here leaves the image of the previously viewed head in place.
             switch (mle.MLEtype)
             {
-                case (Fennobex.RFID.RWM.Type.RWMM10x10):
+                case (Fennobex.RFID.RWM.Type.RWM_1010):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWM10x10;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWMM20x20):
+                case (Fennobex.RFID.RWM.Type.RWM_2020):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWM20x20;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWMM40x40):
+                case (Fennobex.RFID.RWM.Type.RWM_4040):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWM40x40;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWMM18):
+                case (Fennobex.RFID.RWM.Type.RWM_M18):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWMM18;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWMM30):
+                case (Fennobex.RFID.RWM.Type.RWM_M30):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWMM30;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWM_USB_M18x35):
+                case (Fennobex.RFID.RWM.Type.RWM_USB_M18_35):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWM_USB_M18x35;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWM_USB_M18x50):
+                case (Fennobex.RFID.RWM.Type.RWM_USB_M18_50):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWM_USB_M18x50;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWM_USB_M30x35):
+                case (Fennobex.RFID.RWM.Type.RWM_USB_M30_35):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWM_USB_M30x35;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWM_USB_M30x50):
+                case (Fennobex.RFID.RWM.Type.RWM_USB_M30_50):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWM_USB_M30x50;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWMM18x1_CR):
+                case (Fennobex.RFID.RWM.Type.RWM_M18_BF_CR):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWMM18_BF_CR;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWMM30x1_CR):
+                case (Fennobex.RFID.RWM.Type.RWM_M30_BF_CR):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWMM30_BF_CR;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWMM18x1_INOX):
+                case (Fennobex.RFID.RWM.Type.RWM_M18_BF_INOX):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWMM18_BF_INOX;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWMM30x1_INOX):
+                case (Fennobex.RFID.RWM.Type.RWM_M30_BF_INOX):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWMM30_BF_INOX;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWMM18x1_INOX_JALNONIX):
+                case (Fennobex.RFID.RWM.Type.RWM_M18_BF_INOX_JALNONIX):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWMM18_BF_INOX_JALNONIX;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWM_USB_M18_50x1):
+                case (Fennobex.RFID.RWM.Type.RWM_USB_M18_BF_CR):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWM_USB_M18x50_BF;
                     break;
-                case (Fennobex.RFID.RWM.Type.RWM_USB_M30_50x1):
+                case (Fennobex.RFID.RWM.Type.RWM_USB_M30_BF_CR):
                     pictureBoxMLE.Image = global::ConID1356.Properties.Resources.RWM_USB_M30x50_BF;
                     break;
             }
@@ -383,13 +377,13 @@ namespace ConID1356
             {
                 comboBoxActionMLE.Items.Add("Set address");
                 comboBoxActionMLE.Items.Add("Get address");
-                if ((mle.MLEtype != Fennobex.RFID.RWM.Type.RWM_USB_M30_50x1) &&
-                    (mle.MLEtype != Fennobex.RFID.RWM.Type.RWM_USB_M18_50x1) &&
-                    (mle.MLEtype != Fennobex.RFID.RWM.Type.RWMM18x1_CR) &&
-                    (mle.MLEtype != Fennobex.RFID.RWM.Type.RWMM30x1_CR) &&
-                    (mle.MLEtype != Fennobex.RFID.RWM.Type.RWMM18x1_INOX) &&
-                    (mle.MLEtype != Fennobex.RFID.RWM.Type.RWMM30x1_INOX) &&
-                    (mle.MLEtype != Fennobex.RFID.RWM.Type.RWMM18x1_INOX_JALNONIX))
+                if ((mle.MLEtype != Fennobex.RFID.RWM.Type.RWM_USB_M30_BF_CR) &&
+                    (mle.MLEtype != Fennobex.RFID.RWM.Type.RWM_USB_M18_BF_CR) &&
+                    (mle.MLEtype != Fennobex.RFID.RWM.Type.RWM_M18_BF_CR) &&
+                    (mle.MLEtype != Fennobex.RFID.RWM.Type.RWM_M30_BF_CR) &&
+                    (mle.MLEtype != Fennobex.RFID.RWM.Type.RWM_M18_BF_INOX) &&
+                    (mle.MLEtype != Fennobex.RFID.RWM.Type.RWM_M30_BF_INOX) &&
+                    (mle.MLEtype != Fennobex.RFID.RWM.Type.RWM_M18_BF_INOX_JALNONIX))
                 {
                     comboBoxActionMLE.Items.Add("Set address mode");
                     comboBoxActionMLE.Items.Add("Get address mode");

@@ -35,13 +35,13 @@ namespace ConID1356
                 labelTagNbBit.Text = "Number of bits per block : " + mle.TAG[0].NbBit.ToString();
                 switch (mle.TAG[0].TAGtype)
                 {
-                    case TAG.Type.ICODE2:
+                    case TAG.Type.FRAM:
                         pictureBoxTagTAG.Image = global::ConID1356.Properties.Resources.TAGFRAM;
                         break;
-                    case TAG.Type.ICODE3:
+                    case TAG.Type.RAM:
                         pictureBoxTagTAG.Image = global::ConID1356.Properties.Resources.TAG;
                         break;
-                    case TAG.Type.MHU:
+                    case TAG.Type.LF:
                         pictureBoxTagTAG.Image = global::ConID1356.Properties.Resources.TAG_BF;
                         break;
                 }
@@ -65,9 +65,9 @@ namespace ConID1356
                 // There is one column per byte of a block, NbBit / 8 of them, so bits beyond a
                 // multiple of 8 get no column. Headers count down so the most significant byte is
                 // leftmost: NbBit 32 gives columns headed 3, 2, 1, 0 at indexes 1 to 4.
-                for (int i = 0; i < mle.TAG[0].NbBit / 8; i++)
+                for (int i = 0; i < (int)mle.TAG[0].NbBit / 8; i++)
                 {
-                    dataGridViewMEMORY.Columns.Add("O" + i.ToString(), (mle.TAG[0].NbBit / 8 - 1 - i).ToString());
+                    dataGridViewMEMORY.Columns.Add("O" + i.ToString(), ((int)mle.TAG[0].NbBit / 8 - 1 - i).ToString());
                     dataGridViewMEMORY.Columns[i + 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                     dataGridViewMEMORY.Columns[i + 1].DefaultCellStyle.Format = "D02";
                     dataGridViewMEMORY.Columns[i + 1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -85,30 +85,30 @@ namespace ConID1356
                 // Block being column 0 and on the byte loop having added exactly NbBit / 8
                 // columns.
                 dataGridViewMEMORY.Columns.Add(new DataGridViewCheckBoxColumn());
-                dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 1].HeaderText = "Prot";
-                dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 1].Width = 45;
-                dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 1].DefaultCellStyle.Format = "D02";
-                dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 1].DefaultCellStyle.BackColor = Color.PaleTurquoise;
-                dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 1].SortMode = DataGridViewColumnSortMode.NotSortable;
+                dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 1].HeaderText = "Prot";
+                dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 1].Width = 45;
+                dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 1].DefaultCellStyle.Format = "D02";
+                dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 1].DefaultCellStyle.BackColor = Color.PaleTurquoise;
+                dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 1].SortMode = DataGridViewColumnSortMode.NotSortable;
                 // MHU tags rename the Prot column to R and add a W column at NbBit / 8 + 2, which
                 // is then the last column.
-                if (mle.TAG[0].TAGtype == TAG.Type.MHU)
+                if (mle.TAG[0].TAGtype == TAG.Type.LF)
                 {
-                    dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 1].HeaderText = "R";
+                    dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 1].HeaderText = "R";
                     dataGridViewMEMORY.Columns.Add(new DataGridViewCheckBoxColumn());
-                    dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 2].HeaderText = "W";
-                    dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 2].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                    dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 2].Width = 45;
-                    dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 2].DefaultCellStyle.Format = "D02";
-                    dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 2].DefaultCellStyle.BackColor = Color.PaleTurquoise;
-                    dataGridViewMEMORY.Columns[mle.TAG[0].NbBit / 8 + 2].SortMode = DataGridViewColumnSortMode.NotSortable;
+                    dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 2].HeaderText = "W";
+                    dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 2].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                    dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 2].Width = 45;
+                    dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 2].DefaultCellStyle.Format = "D02";
+                    dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 2].DefaultCellStyle.BackColor = Color.PaleTurquoise;
+                    dataGridViewMEMORY.Columns[(int)mle.TAG[0].NbBit / 8 + 2].SortMode = DataGridViewColumnSortMode.NotSortable;
 
                 }
                 // Rows.Add(count) creates NbBlock empty rows. With AllowUserToAddRows off there is
                 // no trailing new row, so row i is block i.
                 dataGridViewMEMORY.Rows.Add(mle.TAG[0].NbBlock);
-                for (int i = 0; i < mle.TAG[0].NbBlock; i++)
+                for (int i = 0; i < (int)mle.TAG[0].NbBlock; i++)
                 {
                     dataGridViewMEMORY.Rows[i].Cells[0].Value = i;
                 }
@@ -123,57 +123,57 @@ namespace ConID1356
             labelTagRWMNB.Text = "Address: " + mle.Address.ToString();
             switch (mle.MLEtype)
             {
-                case RWM.Type.RWM10x10:
+                case RWM.Type.RWM_1010:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWM10x10;
                     break;
-                case RWM.Type.RWM20x20:
+                case RWM.Type.RWM_2020:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWM20x20;
                     break;
-                case RWM.Type.RWM40x40:
+                case RWM.Type.RWM_4040:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWM40x40;
                     break;
-                case RWM.Type.RWMM18:
+                case RWM.Type.RWM_M18:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWMM18;
                     break;
-                case RWM.Type.RWMM30:
+                case RWM.Type.RWM_M30:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWMM30;
                     break;
-                case RWM.Type.RWM_USB_M18x35:
+                case RWM.Type.RWM_USB_M18_35:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWM_USB_M18x35;
                     break;
-                case RWM.Type.RWM_USB_M18x50:
+                case RWM.Type.RWM_USB_M18_50:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWM_USB_M18x50;
                     break;
-                case RWM.Type.RWM_USB_M30x35:
+                case RWM.Type.RWM_USB_M30_35:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWM_USB_M30x35;
                     break;
-                case RWM.Type.RWM_USB_M30x50:
+                case RWM.Type.RWM_USB_M30_50:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWM_USB_M30x50;
                     break;
-                case RWM.Type.RWMM18_BF_CR:
+                case RWM.Type.RWM_M18_BF_CR:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWMM18_BF_CR;
                     break;
-                case RWM.Type.RWMM30_BF_CR:
+                case RWM.Type.RWM_M30_BF_CR:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWMM30_BF_CR;
                     break;
-                case RWM.Type.RWMM18_BF_INOX:
+                case RWM.Type.RWM_M18_BF_INOX:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWMM18_BF_INOX;
                     break;
-                case RWM.Type.RWMM30_BF_INOX:
+                case RWM.Type.RWM_M30_BF_INOX:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWMM30_BF_INOX;
                     break;
-                case RWM.Type.RWMM18_BF_INOX_JALNONIX:
+                case RWM.Type.RWM_M18_BF_INOX_JALNONIX:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWMM18_BF_INOX_JALNONIX;
                     break;
-                case RWM.Type.RWM_USB_M18x50_BF:
+                case RWM.Type.RWM_USB_M18_BF_CR:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWM_USB_M18x50_BF;
                     break;
-                case RWM.Type.RWM_USB_M30x50_BF:
+                case RWM.Type.RWM_USB_M30_BF_CR:
                     pictureBoxTagMLE.Image = global::ConID1356.Properties.Resources.RWM_USB_M30x50_BF;
                     break;
 
             }
-            if (mle.TAG[0].TAGtype == TAG.Type.ICODE2 || mle.TAG[0].TAGtype == TAG.Type.ICODE3)
+            if (mle.TAG[0].TAGtype == TAG.Type.FRAM || mle.TAG[0].TAGtype == TAG.Type.RAM)
             {
                 comboBoxTagCommand.Items.Clear();
                 comboBoxTagCommand.Items.Add("Read");
@@ -217,7 +217,7 @@ namespace ConID1356
                 numericUpDownTagAdd.Minimum = 0;
                 numericUpDownTagAdd.Value = 0;
             }
-            if (mle.TAG[0].TAGtype == TAG.Type.MHU)
+            if (mle.TAG[0].TAGtype == TAG.Type.LF)
             {
                 comboBoxTagCommand.Items.Clear();
                 comboBoxTagCommand.Items.Add("Read");
@@ -250,7 +250,7 @@ namespace ConID1356
                 dataGridViewMEMORY.Rows[5].Visible = false;
 
             }
-            if (mle.TAG[0].TAGtype != TAG.Type.MHU)
+            if (mle.TAG[0].TAGtype != TAG.Type.LF)
             {
                 // For non-MHU tags the last column is the Prot check box column. With NbBit 32 the
                 // columns are Block, 3, 2, 1, 0, Prot, and index 5 is hidden. MHU tags keep both

@@ -31,7 +31,7 @@ namespace ConID1356
                 }
 
                 ConIDHF.Info infos = act.RWMInfo(i);
-                if (infos.AckCode == ConIDHF.Acknldg.ACK)
+                if (infos.AckCode == ConIDHF.Acknldg.OperationSuccessful)
                 {
                     // The firmware is shown as "Major.Minor.Build", for example "1.2.3".
                     Architecture.addRWM(i, (RWM.Type)infos.Type, (infos.FW.Major).ToString() + "." + (infos.FW.Minor).ToString() + "." + (infos.FW.Build).ToString());
@@ -174,22 +174,22 @@ namespace ConID1356
                 // Types not listed here keep whatever image the slot had before.
                 switch (rwm.MLEtype)
                 {
-                    case RWM.Type.MLE10: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_10; break;
-                    case RWM.Type.MLE20: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_20; break;
-                    case RWM.Type.MLE40: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_40; break;
-                    case RWM.Type.M18: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_M18; break;
-                    case RWM.Type.M30: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_M30; break;
-                    case RWM.Type.M18Cx35: BUS[j].Image = global::ConID1356.Properties.Resources.RWM_USB_M18x35_bleu; break;
-                    case RWM.Type.M18Cx50: BUS[j].Image = global::ConID1356.Properties.Resources.RWM_USB_M18x50_bleu; break;
-                    case RWM.Type.M30Cx35: BUS[j].Image = global::ConID1356.Properties.Resources.RWM_USB_M30x35_bleu; break;
-                    case RWM.Type.M30Cx50: BUS[j].Image = global::ConID1356.Properties.Resources.RWM_USB_M30x50_bleu; break;
-                    case RWM.Type.M18_BF_CR: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_M18_BF_CR; break;
-                    case RWM.Type.M30_BF_CR: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_M30_BF_CR; break;
-                    case RWM.Type.M18_BF_INOX: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_M18_BF_INOX; break;
-                    case RWM.Type.M30_BF_INOX: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_M30_BF_INOX; break;
-                    case RWM.Type.M18_BF_INOX_HYDAC: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_RWM_M18_BF_INOX_HYDAC; break;
-                    case RWM.Type.M18x50_BF: BUS[j].Image = global::ConID1356.Properties.Resources.RWM_USB_M18x50_BF_bleu; break;
-                    case RWM.Type.M30x50_BF: BUS[j].Image = global::ConID1356.Properties.Resources.RWM_USB_M30x50_BF_bleu; break;
+                    case RWM.Type.RWM_1010: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_10; break;
+                    case RWM.Type.RWM_2020: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_20; break;
+                    case RWM.Type.RWM_4040: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_40; break;
+                    case RWM.Type.RWM_M18: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_M18; break;
+                    case RWM.Type.RWM_M30: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_M30; break;
+                    case RWM.Type.RWM_USB_M18_35: BUS[j].Image = global::ConID1356.Properties.Resources.RWM_USB_M18x35_bleu; break;
+                    case RWM.Type.RWM_USB_M18_50: BUS[j].Image = global::ConID1356.Properties.Resources.RWM_USB_M18x50_bleu; break;
+                    case RWM.Type.RWM_USB_M30_35: BUS[j].Image = global::ConID1356.Properties.Resources.RWM_USB_M30x35_bleu; break;
+                    case RWM.Type.RWM_USB_M30_50: BUS[j].Image = global::ConID1356.Properties.Resources.RWM_USB_M30x50_bleu; break;
+                    case RWM.Type.RWM_M18_BF_CR: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_M18_BF_CR; break;
+                    case RWM.Type.RWM_M30_BF_CR: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_M30_BF_CR; break;
+                    case RWM.Type.RWM_M18_BF_INOX: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_M18_BF_INOX; break;
+                    case RWM.Type.RWM_M30_BF_INOX: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_MLE_M30_BF_INOX; break;
+                    case RWM.Type.RWM_M18_BF_INOX_JALNONIX: BUS[j].Image = global::ConID1356.Properties.Resources.Bus_RWM_M18_BF_INOX_JALNONIX; break;
+                    case RWM.Type.RWM_USB_M18_BF_CR: BUS[j].Image = global::ConID1356.Properties.Resources.RWM_USB_M18x50_BF_bleu; break;
+                    case RWM.Type.RWM_USB_M30_BF_CR: BUS[j].Image = global::ConID1356.Properties.Resources.RWM_USB_M30x50_BF_bleu; break;
                 }
                 j++;
                 // Modules beyond the sixteenth appear only in the tree, not in the bus view.
@@ -243,8 +243,8 @@ namespace ConID1356
             // The chosen path is saved in the settings so the next export starts there.
             global::ConID1356.Properties.Settings.Default.SavePath=saveFileDialog.FileName;
             global::ConID1356.Properties.Settings.Default.Save();
-            RWTreeViewXml tree = new RWTreeViewXml();
-            tree.SerializeTreeView(treeViewPacket, saveFileDialog.FileName);
+            saveandrestoreTreeNode tree = new saveandrestoreTreeNode();
+            tree.SauveTreeView(treeViewPacket, saveFileDialog.FileName);
             }
         }
 
@@ -257,8 +257,8 @@ namespace ConID1356
                 // Clearing first makes an imported log replace the current packets instead of
                 // being appended to them.
                 treeViewPacket.Nodes.Clear();
-                RWTreeViewXml tree = new RWTreeViewXml();
-                tree.DeserializeTreeView(treeViewPacket, saveFileDialog.FileName);
+                saveandrestoreTreeNode tree = new saveandrestoreTreeNode();
+                tree.ChargeTreeView(treeViewPacket, saveFileDialog.FileName);
             }
         }
 

@@ -10,54 +10,11 @@ namespace ConID1356
 {
     public partial class ConIDHFForm : Form
     {
-        /// <summary>
-        /// Left margin, in pixels, of the memory grid inside whichever group box currently holds
-        /// it.
-        /// </summary>
-        const int Offset = 10;
 
 
         #region ConIDHFForm form...
 
-        private GroupBox groupBoxTagResult;
-        private TextBox textBoxTagErrorCode;
-        private GroupBox groupBoxTagDataRe;
-        private Label labelTagNubOfBloc;
-        private Label labelTagBlocStart;
-        private NumericUpDown numericUpDownTagAdd;
 
-        private NumericUpDown numericUpDownTagNb;
-        private RadioButton radioButtonTagDec;
-        private RadioButton radioButtonTagConHex;
-        private Button buttonTagExecute;
-        private DataGridView dataGridViewMEMORY;
-        private Label lbIcRefD;
-        private Label lbBlockSD;
-        private Label lbNbBlocD;
-        private Label lbAFID;
-        private Label lbDSFIDD;
-        private Label lbIcRefT;
-        private Label lbBlockST;
-        private Label lbNbBlocT;
-        private Label AfiTitleLabel;
-        private Label lbDSFIDT;
-        private CheckBox checkBoxTagOtionFlag;
-        private TextBox textBoxGridBytes;
-        private ComboBox comboBoxTagCommand;
-        private Label lbUIDD;
-        private Label lbUIDT;
-        private TextBox textBoxTagPWXOR;
-        private NumericUpDown numericUpDownPW;
-        private Label labelTAGPWXOR;
-        private Button buttonTAGGetRN;
-        private Label labelTAGPW;
-        private TextBox textBoxTAGRN;
-        private GroupBox groupBoxTAGPW;
-        private Label labelTAGPWID;
-        private ComboBox comboBoxTAGPWID;
-        private GroupBox groupBoxTagDataCode;
-        private Label lbtagResRN;
-        private ComboBox comboBoxLockOption;
 
         /// <summary>
         /// Rebuilds the input area for the command just picked. Everything is first hidden and
@@ -85,7 +42,7 @@ namespace ConID1356
             
 
             // TagIt_HFI_Plus grids carry two trailing status columns, other tags carry one.
-            if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == RFID.TAG.Type.TagIt_HFI_Plus)
+            if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == RFID.TAG.Type.LF)
             {
                 dataGridViewMEMORY.Columns[dataGridViewMEMORY.ColumnCount - 1].Visible = false;
                 dataGridViewMEMORY.Columns[dataGridViewMEMORY.ColumnCount - 2].Visible = false;
@@ -135,13 +92,13 @@ namespace ConID1356
 
 
             /* clear all msg grid */
-            for (i = 0; i < ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock; i++)
+            for (i = 0; i < (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock; i++)
             {
                 // Column 0 is left as is. Byte columns 1 to NbBit/8 are emptied and given
                 // alternating colours for even and odd columns. For example, NbBit 32 clears
                 // columns 1 to 4. The grid must already have NbBlock rows and at least NbBit/8 + 1
                 // columns, or this indexing throws.
-                for (int j = 1; j <= ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8; j++)
+                for (int j = 1; j <= (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8; j++)
                 {
                     dataGridViewMEMORY.Rows[i].Cells[j].Value = "";
                     if ((j % 2) == 0)
@@ -166,7 +123,7 @@ namespace ConID1356
 
 
             /* set columns names */
-            if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == RFID.TAG.Type.TagIt_HFI_Plus)
+            if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == RFID.TAG.Type.LF)
             {
                 // Byte headers count down toward the right. With 7 columns on a non TagIt_HFI_Plus
                 // tag, columns 1 to 5 are titled 4, 3, 2, 1, 0. These loops also restore header 1
@@ -213,11 +170,11 @@ namespace ConID1356
 
                     // Address ranges over 0 to NbBlock - 1 and count over 1 to NbBlock. For
                     // example, NbBlock 64 gives addresses 0 to 63 and counts 1 to 64.
-                    numericUpDownTagAdd.Maximum = ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock - 1;
-                    numericUpDownTagNb.Maximum = ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock;
+                    numericUpDownTagAdd.Maximum = (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock - 1;
+                    numericUpDownTagNb.Maximum = (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock;
 
 
-                    if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == RFID.TAG.Type.TagIt_HFI_Plus)
+                    if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == RFID.TAG.Type.LF)
                     {
                         dataGridViewMEMORY.Columns[dataGridViewMEMORY.ColumnCount - 1].Visible = false;
                         dataGridViewMEMORY.Columns[dataGridViewMEMORY.ColumnCount - 2].Visible = false;
@@ -261,7 +218,7 @@ namespace ConID1356
                     numericUpDownTagNb.Value = 1;
 
                     /* Block address start for CN606 starts at 6 */
-                    if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == RFID.TAG.Type.TagIt_HFI_Plus)
+                    if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == RFID.TAG.Type.LF)
                     {
                         // Raising Minimum above the current Value makes NumericUpDown raise Value
                         // to 6 as well. Minimum stays at 6 on later selections until a case sets
@@ -273,7 +230,7 @@ namespace ConID1356
 
                 case "Read":
 
-                    if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype != RFID.TAG.Type.TagIt_HFI_Plus)
+                    if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype != RFID.TAG.Type.LF)
                     {
                         checkBoxTagOtionFlag.Enabled = true;
                         labelTagBlocStart.Text = "Address block start";
@@ -295,8 +252,8 @@ namespace ConID1356
                         numericUpDownTagAdd.Visible = true;
                         numericUpDownTagNb.Visible = true;
 
-                        numericUpDownTagAdd.Maximum = ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock - 1;
-                        numericUpDownTagNb.Maximum = ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock;
+                        numericUpDownTagAdd.Maximum = (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock - 1;
+                        numericUpDownTagNb.Maximum = (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock;
 
                         // Read results are shown in the result box, so the grid is moved there and
                         // laid out 104 px from its top.
@@ -353,8 +310,8 @@ namespace ConID1356
                         numericUpDownTagAdd.Visible = true;
                         numericUpDownTagNb.Visible = true;
 
-                        numericUpDownTagAdd.Maximum = ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock - 1;
-                        numericUpDownTagNb.Maximum = ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock;
+                        numericUpDownTagAdd.Maximum = (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock - 1;
+                        numericUpDownTagNb.Maximum = (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock;
 
                         groupBoxTagResult.Controls.Add(dataGridViewMEMORY);
                         groupBoxTagResult.Controls.Add(groupBoxTagDataCode);
@@ -381,7 +338,7 @@ namespace ConID1356
 
                 case "Lock": 
                     
-                    if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype != RFID.TAG.Type.TagIt_HFI_Plus)
+                    if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype != RFID.TAG.Type.LF)
                     {
                         labelTagBlocStart.Text = "Address block start";
                         labelTagNubOfBloc.Text = "Number of blocks";
@@ -391,8 +348,8 @@ namespace ConID1356
                         numericUpDownTagAdd.Visible = true;
                         numericUpDownTagNb.Visible = true;
 
-                        numericUpDownTagAdd.Maximum = ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock - 1;
-                        numericUpDownTagNb.Maximum = ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock;
+                        numericUpDownTagAdd.Maximum = (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock - 1;
+                        numericUpDownTagNb.Maximum = (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock;
 
                         // Lock only needs a block range, so the grid and its helpers stay hidden.
                         dataGridViewMEMORY.Visible = false;
@@ -410,8 +367,8 @@ namespace ConID1356
                         numericUpDownTagAdd.Visible = true;
                         numericUpDownTagNb.Visible = true;
 
-                        numericUpDownTagAdd.Maximum = ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock - 1;
-                        numericUpDownTagNb.Maximum = ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock;
+                        numericUpDownTagAdd.Maximum = (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock - 1;
+                        numericUpDownTagNb.Maximum = (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock;
 
                         dataGridViewMEMORY.Visible = false;
                         textBoxGridBytes.Visible = false;
@@ -465,7 +422,7 @@ namespace ConID1356
                     break;
                 case "Login":
 
-                    if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype != RFID.TAG.Type.TagIt_HFI_Plus)
+                    if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype != RFID.TAG.Type.LF)
                     {
                         // Execute stays disabled for this command until another selection
                         // re-enables it at the top of this method.
@@ -608,8 +565,8 @@ namespace ConID1356
                     numericUpDownTagAdd.Visible = true;
                     numericUpDownTagNb.Visible = true;
 
-                    numericUpDownTagAdd.Maximum = ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock - 1;
-                    numericUpDownTagNb.Maximum = ((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock;
+                    numericUpDownTagAdd.Maximum = (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock - 1;
+                    numericUpDownTagNb.Maximum = (int)((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock;
 
                    
                     /* cacher colonnes */

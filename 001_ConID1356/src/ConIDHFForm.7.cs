@@ -1,7 +1,7 @@
 using System;
 using System.IO.Ports;
 using Fennobex.RFID;
-using Fennobex.RFID.ConIDHF;
+using static Fennobex.RFID.ConIDHF;
 using System.Windows.Forms;
 using System.Drawing;
 namespace ConID1356
@@ -36,13 +36,13 @@ namespace ConID1356
                 case "Compare":
                     // The table holds one byte per grid cell, blocks times NbBit / 8. Three 32-bit
                     // blocks give 12 bytes, all starting at 0.
-                    Byte[] TagTable = new byte[(int)numericUpDownTagNb.Value * (((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8)];
+                    Byte[] TagTable = new byte[(int)numericUpDownTagNb.Value * ((int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8)];
 
                     // The grid row index is the block address. Columns 1 to NbBit / 8 hold the
                     // block bytes in display order.
                     for (int row = (int)numericUpDownTagAdd.Value; row < numericUpDownTagAdd.Value + numericUpDownTagNb.Value; row++)
                     {
-                        for (int col = 1; col < ((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8 + 1; col++)
+                        for (int col = 1; col < (int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8 + 1; col++)
                         {
                             if (dataGridViewMEMORY.Rows[row].Cells[col].Value != null)
                             {
@@ -55,12 +55,12 @@ namespace ConID1356
                                     case "System.Int32":
                                         // The int to byte cast keeps only the low 8 bits in an
                                         // unchecked context, so 300 becomes 44.
-                                        TagTable[(row - (int)numericUpDownTagAdd.Value) * (((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8) + (col - 1)] = (Byte)(int)dataGridViewMEMORY.Rows[row].Cells[col].Value;
+                                        TagTable[(row - (int)numericUpDownTagAdd.Value) * ((int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8) + (col - 1)] = (Byte)(int)dataGridViewMEMORY.Rows[row].Cells[col].Value;
                                         break;
 
                                     case "System.Char":
                                         // A char above 255 likewise keeps only its low byte.
-                                        TagTable[(row - (int)numericUpDownTagAdd.Value) * (((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8) + (col - 1)] = (Byte)(Char)dataGridViewMEMORY.Rows[row].Cells[col].Value;
+                                        TagTable[(row - (int)numericUpDownTagAdd.Value) * ((int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8) + (col - 1)] = (Byte)(Char)dataGridViewMEMORY.Rows[row].Cells[col].Value;
                                         break;
                                 }
                             }
@@ -70,7 +70,7 @@ namespace ConID1356
                     // Bytes are reversed within each block before sending, so grid column 1 goes
                     // out last. With 32-bit blocks Step is 4. Two blocks entered as 11 22 33 44
                     // and 55 66 77 88 are sent as 44 33 22 11 and 88 77 66 55.
-                    int   Step = ((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8;
+                    int   Step = (int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8;
 
                     for (int j = 0; j < (TagTable.Length / Step); j++)
 					{
@@ -91,7 +91,7 @@ namespace ConID1356
                     // definitely assigned and is what the result box shows if none of them runs.
                     Ack = Acknldg.NotDef;
 
-                    if (((RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == Fennobex.RFID.TAG.Type.ICODE_SLIx)
+                    if (((RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == Fennobex.RFID.TAG.Type.LF)
                     {
                         // Casting a decimal control value to byte drops any fraction. It throws
                         // OverflowException below 0 or above 255, so the address and count
@@ -116,7 +116,7 @@ namespace ConID1356
                                                                  
                             Ack = DataTmp.AckCode;
                             // On any other code the grid colours are left as they were.
-                            if (DataTmp.AckCode == Acknldg.OK)
+                            if (DataTmp.AckCode == Acknldg.OperationSuccessful)
                             {
                                 for (int j = (int)numericUpDownTagAdd.Value; j < (numericUpDownTagAdd.Value + numericUpDownTagNb.Value); j++)
                                 {
@@ -169,7 +169,7 @@ namespace ConID1356
                     // The result box shows the code as at least two hex digits followed by the
                     // enum name. A code of 10 shows as 0A, and a value outside the enum prints its
                     // number in place of a name.
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -184,7 +184,7 @@ namespace ConID1356
                 case "Lock":
                     Ack = Acknldg.NotDef;
 
-                    if (((RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == Fennobex.RFID.TAG.Type.ICODE_SLIx)
+                    if (((RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == Fennobex.RFID.TAG.Type.LF)
                     {
                         // Lock options 1 to 3 follow list positions 0 to 2. Any other index,
                         // including -1 when nothing is selected, leaves TempLock at 0, and 0 is
@@ -221,7 +221,7 @@ namespace ConID1356
                         }
                     }
 
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                  
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
@@ -254,7 +254,7 @@ namespace ConID1356
                                                               checkBoxTagOtionFlag.Checked),
                                                      (byte)numericUpDownTagAdd.Value);
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -301,7 +301,7 @@ namespace ConID1356
                                                      (byte)(0x04),
                                                      TempLock);
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -331,7 +331,7 @@ namespace ConID1356
                                                               checkBoxTagOtionFlag.Checked),
                                                      (byte)(0x04));
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -361,7 +361,7 @@ namespace ConID1356
                                                               checkBoxTagOtionFlag.Checked),
                                                      (byte)(0x04));
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -417,7 +417,7 @@ namespace ConID1356
                                                      (byte)(numericUpDownPW.Value),
                                                      TempLock2);
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -449,7 +449,7 @@ namespace ConID1356
                                                          (byte)(0x04),
                                                          (byte)(numericUpDownPW.Value));
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -466,9 +466,9 @@ namespace ConID1356
                     // The byte columns of rows 0 to NbBlock - 1 are cleared first. This loop is
                     // outside any try, so the grid must hold at least NbBlock rows and NbBit / 8 +
                     // 1 columns.
-                    for (int i = 0; i < ((RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock; i++)
+                    for (int i = 0; i < (int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock; i++)
                     {
-                        for (int j = 1; j <= ((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8; j++)
+                        for (int j = 1; j <= (int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8; j++)
                         {
                             dataGridViewMEMORY.Rows[i].Cells[j].Value = "";
                         }
@@ -496,7 +496,7 @@ namespace ConID1356
                                                      (byte)numericUpDownTagNb.Value);
                     }
 
-                    if (Acknldg.OK == DataTmp.AckCode)
+                    if (Acknldg.OperationSuccessful == DataTmp.AckCode)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)DataTmp.AckCode).ToString("X02") + " : " + DataTmp.AckCode.ToString();
@@ -567,7 +567,7 @@ namespace ConID1356
                                                      TempLock,
                                                      (UInt32)(numericUpDownPW.Value));
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -583,7 +583,7 @@ namespace ConID1356
                 case "Login":
                     Ack = Acknldg.NotDef;
 
-                    if (((RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == Fennobex.RFID.TAG.Type.ICODE_SLIx)
+                    if (((RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == Fennobex.RFID.TAG.Type.LF)
                     {
                         // ICODE_SLIx logs in with the block address control's value passed as
                         // ushort. The decimal cast throws OverflowException outside 0 to 65535.
@@ -632,7 +632,7 @@ namespace ConID1356
                         }
                     }
 
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -653,7 +653,7 @@ namespace ConID1356
                         Ack = act.WritePassLF(((RWM)comboBoxTagCommand.Tag).Address,
                                               (ushort)numericUpDownTagAdd.Value);
 
-                        if (Acknldg.OK == Ack)
+                        if (Acknldg.OperationSuccessful == Ack)
                         {
                             textBoxTagErrorCode.BackColor = Color.LightGreen;
                             textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -675,7 +675,7 @@ namespace ConID1356
                         Ack = act.WriteConfigLF(((RWM)comboBoxTagCommand.Tag).Address,
                                               (ushort)numericUpDownTagAdd.Value);
 
-                        if (Acknldg.OK == Ack)
+                        if (Acknldg.OperationSuccessful == Ack)
                         {
                             textBoxTagErrorCode.BackColor = Color.LightGreen;
                             textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -723,7 +723,7 @@ namespace ConID1356
                                                      TempLock,
                                                      (UInt32)(numericUpDownPW.Value));
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -745,7 +745,7 @@ namespace ConID1356
                                                      (byte)(0x04),
                                                      ((RWM)comboBoxTagCommand.Tag).TAG[0].UID);
 
-                        if (Acknldg.OK == Buff.AckCode)
+                        if (Acknldg.OperationSuccessful == Buff.AckCode)
                         {
                             textBoxTagErrorCode.BackColor = Color.LightGreen;
                             textBoxTagErrorCode.Text = ((int)Buff.AckCode).ToString("X02") + " : " + Buff.AckCode.ToString();
@@ -770,7 +770,7 @@ namespace ConID1356
                                                               checkBoxTagOtionFlag.Checked),
                                                      (byte)(0x04));
 
-                        if (Acknldg.OK == Buff.AckCode)
+                        if (Acknldg.OperationSuccessful == Buff.AckCode)
                         {
                             textBoxTagErrorCode.BackColor = Color.LightGreen;
                             textBoxTagErrorCode.Text = ((int)Buff.AckCode).ToString("X02") + " : " + Buff.AckCode.ToString();
@@ -806,7 +806,7 @@ namespace ConID1356
                                                               checkBoxTagOtionFlag.Checked),
                                                      (byte)numericUpDownTagAdd.Value);
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -834,7 +834,7 @@ namespace ConID1356
                                                               radioButtonTagSelected.Checked,
                                                               checkBoxTagOtionFlag.Checked));
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -847,7 +847,7 @@ namespace ConID1356
                     break;
 
                 case "Select":
-                    if (((RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == Fennobex.RFID.TAG.Type.ICODE_SLIx)
+                    if (((RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == Fennobex.RFID.TAG.Type.LF)
                     {
                         byte Addr = ((RWM)comboBoxTagCommand.Tag).Address;
                         UInt32 Id = (UInt32)((RWM)comboBoxTagCommand.Tag).TAG[0].UID;
@@ -870,7 +870,7 @@ namespace ConID1356
                             Ack = Acknldg.ErrorAddressDoesntMatch;
                         }
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -889,7 +889,7 @@ namespace ConID1356
                     Ack = act.UnSelectLF(((RWM)comboBoxTagCommand.Tag).Address,
                                                  (UInt32)((RWM)comboBoxTagCommand.Tag).TAG[0].UID);
 
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -917,7 +917,7 @@ namespace ConID1356
                         // ErrorAddressDoesntMatch is shown without calling act.
                         Ack = Acknldg.ErrorAddressDoesntMatch;
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -946,7 +946,7 @@ namespace ConID1356
                                                               radioButtonTagSelected.Checked,
                                                               checkBoxTagOtionFlag.Checked));
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -978,7 +978,7 @@ namespace ConID1356
                     }
                     // On failure the labels are emptied, so values from an earlier tag are not
                     // left showing.
-                    if (Acknldg.OK == GetHFInfo.AckCode)
+                    if (Acknldg.OperationSuccessful == GetHFInfo.AckCode)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)GetHFInfo.AckCode).ToString("X02") + " : " + GetHFInfo.AckCode.ToString();
@@ -1022,7 +1022,7 @@ namespace ConID1356
                                                               radioButtonTagSelected.Checked,
                                                               checkBoxTagOtionFlag.Checked));
                     }
-                    if (Acknldg.OK == Ack)
+                    if (Acknldg.OperationSuccessful == Ack)
                     {
                         textBoxTagErrorCode.BackColor = Color.LightGreen;
                         textBoxTagErrorCode.Text = ((int)Ack).ToString("X02") + " : " + Ack.ToString();
@@ -1039,15 +1039,15 @@ namespace ConID1356
                 // empty.
                 case "Read":
                     // Clear all data
-                    for (int i = 0; i < ((RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock; i++)
+                    for (int i = 0; i < (int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock; i++)
                     {
-                        for (int j = 1; j <= ((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8; j++)
+                        for (int j = 1; j <= (int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8; j++)
                         {
                             dataGridViewMEMORY.Rows[i].Cells[j].Value = "";
                         }
                     }
 
-                    if (((RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == Fennobex.RFID.TAG.Type.ICODE_SLIx)
+                    if (((RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == Fennobex.RFID.TAG.Type.LF)
                     {
                         DataTmp = act.ReadLF(((RWM)comboBoxTagCommand.Tag).Address,
                                                      (byte)numericUpDownTagAdd.Value,
@@ -1084,14 +1084,14 @@ namespace ConID1356
 
                     // The reply codes 0x82 and 0x83 are handled like OK. The grid is filled and
                     // the result box turns green, but it still shows the actual code.
-                    if((DataTmp.AckCode == Acknldg.OK) || ((int)DataTmp.AckCode == 0x82) || ((int)DataTmp.AckCode == 0x83))
+                    if((DataTmp.AckCode == Acknldg.OperationSuccessful) || ((int)DataTmp.AckCode == 0x82) || ((int)DataTmp.AckCode == 0x83))
                     {
                         // With the option flag set, every block in TabData is preceded by one
                         // status byte, so blocks sit ReadStep + 1 bytes apart. For two 4-byte
                         // blocks the layout is s0 b0 b1 b2 b3 s1 b4 b5 b6 b7, ten bytes in all.
                         if ((checkBoxTagOtionFlag.Checked == true))
                         {
-                            int ReadStep = ((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8;
+                            int ReadStep = (int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8;
 
                             // Only the data bytes of each block are reversed; the + 1 skips the
                             // status byte, which stays first. Integer division drops a trailing
@@ -1136,7 +1136,7 @@ namespace ConID1356
                                     // column 0 is never written here.
                                     for (int j = 1; j < (int)dataGridViewMEMORY.ColumnCount; j++)
                                     {
-                                        if (((RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == Fennobex.RFID.TAG.Type.ICODE_SLIx)
+                                        if (((RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == Fennobex.RFID.TAG.Type.LF)
                                         {
                                             // For ICODE_SLIx the last column is ticked when the
                                             // status byte is 0x82 or 0x83, and the column before
@@ -1204,7 +1204,7 @@ namespace ConID1356
                             // Without the option flag, blocks arrive packed with no status bytes.
                             // The stride is ReadStep, and each block is reversed in place as on
                             // the write path.
-                            int ReadStep = ((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8;
+                            int ReadStep = (int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8;
 
                             for (int j = 0; j < (DataTmp.TabData.Length / ReadStep); j++)
                             {

@@ -85,11 +85,11 @@ namespace ConID1356
         private void numericUpDownTagNb_ValueChanged(object sender, EventArgs e)
         {
             //cleaning memory grid
-            for (int i = 0; i < ((RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock; i++)
+            for (int i = 0; i < (int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock; i++)
             {
                 // There is one data column per byte, columns 1 to NbBit / 8; 32-bit blocks use
                 // columns 1 to 4. Even and odd columns alternate colours to separate the bytes.
-                for (int j = 1; j <= ((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8; j++)
+                for (int j = 1; j <= (int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8; j++)
                 {
                     dataGridViewMEMORY.Rows[i].Cells[j].Value = "";
                     if (j % 2 == 0)
@@ -187,9 +187,9 @@ namespace ConID1356
         private void numericUpDownTagAdd_ValueChanged(object sender, EventArgs e)
         {
             //cleaning memory grid
-            for (int i = 0; i < ((RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock; i++)
+            for (int i = 0; i < (int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBlock; i++)
             {
-                for (int j = 1; j <= ((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8; j++)
+                for (int j = 1; j <= (int)((RWM)comboBoxTagCommand.Tag).TAG[0].NbBit / 8; j++)
                 {
                     dataGridViewMEMORY.Rows[i].Cells[j].Value = "";
                     if (j % 2 == 0)
@@ -400,7 +400,7 @@ namespace ConID1356
             ConIDHF.FourData result13;
             // The ack starts as OK, so the default case and commands without an ack show OK.
             // resultat stays empty when a command returns no value.
-            ConIDHF.Acknldg result3 = ConIDHF.Acknldg.OK;
+            ConIDHF.Acknldg result3 = ConIDHF.Acknldg.OperationSuccessful;
             string resultat = "";
 
             //test indicator
@@ -498,12 +498,12 @@ namespace ConID1356
                             // 255 addresses every module at once. Whatever SetField returns is
                             // replaced with OK, so a broadcast is always shown as acknowledged.
                             result3 = act.SetField(255, true);
-                            result3 = ConIDHF.Acknldg.OK;
+                            result3 = ConIDHF.Acknldg.OperationSuccessful;
                         }
                         else
                         {
                             result3 = act.SetField(255, false);
-                            result3 = ConIDHF.Acknldg.OK;
+                            result3 = ConIDHF.Acknldg.OperationSuccessful;
                         }
                     }
                     else
@@ -544,7 +544,7 @@ namespace ConID1356
                         // after either path, even when the ack is not OK, and stays off until
                         // Start is pressed.
                         result3 = act.SleepMode(255);
-                        result3 = ConIDHF.Acknldg.OK;
+                        result3 = ConIDHF.Acknldg.OperationSuccessful;
                     }
                     else
                     {
@@ -561,7 +561,7 @@ namespace ConID1356
                     if (checkBoxBroadCast.Checked)
                     {
                         result3 = act.Reset(255);
-                        result3 = ConIDHF.Acknldg.OK;
+                        result3 = ConIDHF.Acknldg.OperationSuccessful;
                     }
                     else
                     {
@@ -606,7 +606,7 @@ namespace ConID1356
                 case "Set address":
                     result3 = act.SetAddress(((RWM)MLEView.Tag).Address, (byte)numericUpDownAdresseMLE.Value);
                     //configuration messaging
-                    if (result3 == ConIDHF.Acknldg.OK)
+                    if (result3 == ConIDHF.Acknldg.OperationSuccessful)
                     {
                         // The reconfiguration button is enabled only when the module acknowledged
                         // the change.
@@ -629,7 +629,7 @@ namespace ConID1356
                         result3 = act.SetAddressMode(((RWM)MLEView.Tag).Address, 1);
                     }
                     //configuration messaging
-                    if (result3 == ConIDHF.Acknldg.OK)
+                    if (result3 == ConIDHF.Acknldg.OperationSuccessful)
                     {
                         buttonRWMReconfiguration.Enabled = true;
                     }
@@ -647,7 +647,7 @@ namespace ConID1356
                         result3 = act.SetCRCCheck(((RWM)MLEView.Tag).Address, 0);
                     }
                     //configuration messaging
-                    if (result3 == ConIDHF.Acknldg.OK)
+                    if (result3 == ConIDHF.Acknldg.OperationSuccessful)
                     {
                         buttonRWMReconfiguration.Enabled = true;
                     }
@@ -678,7 +678,7 @@ namespace ConID1356
                     }
 
                     //configuration messaging
-                    if (result3 == ConIDHF.Acknldg.OK)
+                    if (result3 == ConIDHF.Acknldg.OperationSuccessful)
                     {
                         buttonRWMReconfiguration.Enabled = true;
                         // The message asks for a power cycle and a new configuration before the
@@ -726,7 +726,7 @@ namespace ConID1356
             this.textBoxErrorCodeMLE.Text = (int)result3 + " : " + result3;
 
             //ack display
-            if (result3 != ConIDHF.Acknldg.OK)
+            if (result3 != ConIDHF.Acknldg.OperationSuccessful)
             {
                 textBoxErrorCodeMLE.BackColor = Color.LightSalmon;
             }
@@ -828,7 +828,7 @@ namespace ConID1356
                 // answer, the addressed radio button is checked again, and its handler refills the
                 // UID from TAG[0].
                 ConIDHF.GetInfo resultat = this.act.GetSystemInfo(((RWM)comboBoxTagCommand.Tag).Address, 0x10);
-                if (ConIDHF.Acknldg.OK == resultat.AckCode)
+                if (ConIDHF.Acknldg.OperationSuccessful == resultat.AckCode)
                 {
                     this.textBoxTagUID.Text = resultat.UID.ToString("X08");
                     this.textBoxTagUID.Enabled = false;
@@ -1090,7 +1090,7 @@ namespace ConID1356
             }
 
             //write value
-            if (act.SetAddress(255, (byte)numericUpDownAdd.Value) == ConIDHF.Acknldg.OK)
+            if (act.SetAddress(255, (byte)numericUpDownAdd.Value) == ConIDHF.Acknldg.OperationSuccessful)
             {
                 buttonSetAdress.BackColor = Color.LightGreen;
             }

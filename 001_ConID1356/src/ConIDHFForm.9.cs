@@ -109,58 +109,58 @@ namespace ConID1356
 
                     //Display the size of the connected RWM
                     switch (act.RWMInfo(255).Type) {
-                        case (uint)RWM.Type.M18:
+                        case (byte)RWM.Type.RWM_1010:
                             pictureBoxADDMLE.Image = Properties.Resources.RWM10x10; ;
                             break;
-                        case (uint)RWM.Type.M30:
+                        case (byte)RWM.Type.RWM_2020:
                             pictureBoxADDMLE.Image = Properties.Resources.RWM20x20; ;
                             break;
-                        case (uint)RWM.Type.M42:
+                        case (byte)RWM.Type.RWM_4040:
                             pictureBoxADDMLE.Image = Properties.Resources.RWM40x40; ;
                             break;
-                        case (uint)RWM.Type.MM18:
+                        case (byte)RWM.Type.RWM_M18:
                             pictureBoxADDMLE.Image = Properties.Resources.RWMM18; ;
                             break;
-                        case (uint)RWM.Type.MM30:
+                        case (byte)RWM.Type.RWM_M30:
                             pictureBoxADDMLE.Image = Properties.Resources.RWMM30; ;
                             break;
-                        case (uint)RWM.Type.USBM18_35:
+                        case (byte)RWM.Type.RWM_USB_M18_35:
                             pictureBoxADDMLE.Image = Properties.Resources.RWM_USB_M18x35; ;
                             break;
-                        case (uint)RWM.Type.USBM18_50:
+                        case (byte)RWM.Type.RWM_USB_M18_50:
                             pictureBoxADDMLE.Image = Properties.Resources.RWM_USB_M18x50; ;
                             break;
-                        case (uint)RWM.Type.USBM30_35:
+                        case (byte)RWM.Type.RWM_USB_M30_35:
                             pictureBoxADDMLE.Image = Properties.Resources.RWM_USB_M30x35; ;
                             break;
-                        case (uint)RWM.Type.USBM30_50:
+                        case (byte)RWM.Type.RWM_USB_M30_50:
                             pictureBoxADDMLE.Image = Properties.Resources.RWM_USB_M30x50; ;
                             break;
-                        case (uint)RWM.Type.MM18_BF_CR:
+                        case (byte)RWM.Type.RWM_M18_BF_CR:
                             pictureBoxADDMLE.Image = Properties.Resources.RWMM18_BF_CR; ;
                             radioButtonAdresseFromPOT.Enabled = false;
                             break;
-                        case (uint)RWM.Type.MM30_BF_CR:
+                        case (byte)RWM.Type.RWM_M30_BF_CR:
                             pictureBoxADDMLE.Image = Properties.Resources.RWMM30_BF_CR; ;
                             radioButtonAdresseFromPOT.Enabled = false;
                             break;
-                        case (uint)RWM.Type.MM18_BF_INOX:
+                        case (byte)RWM.Type.RWM_M18_BF_INOX:
                             pictureBoxADDMLE.Image = Properties.Resources.RWMM18_BF_INOX; ;
                             radioButtonAdresseFromPOT.Enabled = false;
                             break;
-                        case (uint)RWM.Type.MM30_BF_INOX:
+                        case (byte)RWM.Type.RWM_M30_BF_INOX:
                             pictureBoxADDMLE.Image = Properties.Resources.RWMM30_BF_INOX; ;
                             radioButtonAdresseFromPOT.Enabled = false;
                             break;
-                        case (uint)RWM.Type.USBMM18_50_BF:
+                        case (byte)RWM.Type.RWM_USB_M18_BF_CR:
                             pictureBoxADDMLE.Image = Properties.Resources.RWM_USB_M18x50_BF; ;
                             radioButtonAdresseFromPOT.Enabled = false;
                             break;
-                        case (uint)RWM.Type.USBMM30_50_BF:
+                        case (byte)RWM.Type.RWM_USB_M30_BF_CR:
                             pictureBoxADDMLE.Image = Properties.Resources.RWM_USB_M30x50_BF; ;
                             radioButtonAdresseFromPOT.Enabled = false;
                             break;
-                        case (uint)RWM.Type.MM18_BF_INOX_JALNONIX:
+                        case (byte)RWM.Type.RWM_M18_BF_INOX_JALNONIX:
                             pictureBoxADDMLE.Image = Properties.Resources.RWMM18_BF_INOX_JALNONIX; ;
                             radioButtonAdresseFromPOT.Enabled = false;
                             break;
@@ -292,17 +292,17 @@ namespace ConID1356
                 // those listed. With several modules, no single target address is known.
                 if (1 == Architecture.RWM.Count)
                 {
-                    if ((RWM.Type.MM18_BF_CR == Architecture.RWM[0].MLEtype) ||
-                        (RWM.Type.MM18_BF_INOX == Architecture.RWM[0].MLEtype) ||
-                        (RWM.Type.MM30_BF_CR == Architecture.RWM[0].MLEtype) ||
-                        (RWM.Type.MM30_BF_INOX == Architecture.RWM[0].MLEtype) ||
-                        (RWM.Type.MM18_BF_INOX_JALNONIX == Architecture.RWM[0].MLEtype) ||
-                        (RWM.Type.USBM18_35 == Architecture.RWM[0].MLEtype) ||
-                        (RWM.Type.USBM18_50 == Architecture.RWM[0].MLEtype) ||
-                        (RWM.Type.USBM30_35 == Architecture.RWM[0].MLEtype) ||
-                        (RWM.Type.USBM30_50 == Architecture.RWM[0].MLEtype) ||
-                        (RWM.Type.USBMM30_50_BF == Architecture.RWM[0].MLEtype) ||
-                        (RWM.Type.USBMM18_50_BF == Architecture.RWM[0].MLEtype)
+                    if ((RWM.Type.RWM_M18_BF_CR == Architecture.RWM[0].MLEtype) ||
+                        (RWM.Type.RWM_M18_BF_INOX == Architecture.RWM[0].MLEtype) ||
+                        (RWM.Type.RWM_M30_BF_CR == Architecture.RWM[0].MLEtype) ||
+                        (RWM.Type.RWM_M30_BF_INOX == Architecture.RWM[0].MLEtype) ||
+                        (RWM.Type.RWM_M18_BF_INOX_JALNONIX == Architecture.RWM[0].MLEtype) ||
+                        (RWM.Type.RWM_USB_M18_35 == Architecture.RWM[0].MLEtype) ||
+                        (RWM.Type.RWM_USB_M18_50 == Architecture.RWM[0].MLEtype) ||
+                        (RWM.Type.RWM_USB_M30_35 == Architecture.RWM[0].MLEtype) ||
+                        (RWM.Type.RWM_USB_M30_50 == Architecture.RWM[0].MLEtype) ||
+                        (RWM.Type.RWM_USB_M30_BF_CR == Architecture.RWM[0].MLEtype) ||
+                        (RWM.Type.RWM_USB_M18_BF_CR == Architecture.RWM[0].MLEtype)
                         )
                     {
                         //The M18 flat needs a small reset before the bootloader to be detected

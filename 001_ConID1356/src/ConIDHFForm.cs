@@ -4,13 +4,16 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Xml.Serialization     ;
 using System.Drawing.Printing;
-using Bootloader;
 using Fennobex.RFID;
 
 namespace ConID1356
 {
 	public partial class ConIDHFForm : Form
 	{
+		/// <summary>
+		/// Left margin, in pixels, of the memory grid inside whichever group box currently holds
+		/// it.
+		/// </summary>
 		private const int Offset = 10;
 
 		private const int LargeurBus = 8;
@@ -87,6 +90,9 @@ namespace ConID1356
 		/// </summary>
 		private Timer ActualisePacketLog;
 
+		/// <summary>
+		/// Variable nécessaire au concepteur.
+		/// </summary>
 		private IContainer components;
 
 		/// <summary>

@@ -36,7 +36,7 @@ namespace Fennobex.RFID
 					try
 					{
 
-						if (bus == BusType.UART)
+						if (bus == BusType.Rs485)
 						{
 							try
 							{
@@ -119,7 +119,7 @@ namespace Fennobex.RFID
 				{
 					try
 					{
-						if (bus == BusType.UART)
+						if (bus == BusType.Rs485)
 						{
 
 							try

@@ -1,10 +1,7 @@
 using System;
 using System.Net.Sockets;
 using System.IO.Ports;
-using Communication.IO;
 using System.Windows.Forms;
-using Fennobex.RFID.Message;
-using Fennobex.RFID.Message.Events;
 using Communication.IO.Tools;
 
 

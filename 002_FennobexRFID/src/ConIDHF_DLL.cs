@@ -19,6 +19,11 @@ namespace Fennobex.RFID
         private const byte cSOF = 0x0F;
         private const byte cEOF = 0xF0;
         private const int RetryCount = 3;
+        public enum FIELD
+        {
+            SOF = cSOF,
+            EOF = cEOF
+        }
         #endregion
         #region Variables
         private byte _source;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Fennobex.RFID.RWM_Commander;
 using Fennobex.RFID.Profibus;
 
 namespace Fennobex.RFID
@@ -666,7 +665,11 @@ namespace Fennobex.RFID
             ReadProtect = 0x81,
             CrcError = 0x84,
             WrongLogin = 0x85,
-            SettingError = 0x86
+            SettingError = 0x86,
+            LFBlockArray_notRead = 0x15,
+            NotDef = 0x22,
+            COL = 0x23,
+            ErrorAddressDoesntMatch = 0x24
         }
 
     }
@@ -823,7 +826,18 @@ namespace Fennobex.RFID
             RWM_M18_BF_INOX_125 = 14,
             RWM_M30_BF_INOX_125 = 15,
             RWM_USB_M18_BF_CR = 16, 
-            RWM_USB_M30_BF_CR = 17
+            RWM_USB_M30_BF_CR = 17,
+            TF4CE = 18,
+            TF4TI = 19,
+            TF4TINIO = 20,
+            TF4SPINIO = 21,
+            TF4PDINIO = 22,
+            TF8CE = 23,
+            TF8TI = 24,
+            TF8TINIO = 25,
+            TF8SPINIO = 26,
+            TF16CE = 27,
+            TF16TI = 28
         }
 
         /// <summary>

@@ -1,7 +1,5 @@
 using System;
-using Communication.Exceptions;
 using System.IO.Ports;
-using Communication.IO;
 using System.Windows.Forms;
 using Communication.IO.Tools;
 using System.Diagnostics;
@@ -832,7 +830,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x03;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.RWMSetMagField);
+                _CMD = ((byte)Command.Set_Field);
 
                 if (MagField)
                 {
@@ -865,7 +863,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x03;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.SetAdress);
+                _CMD = ((byte)Command.Set_Adresse);
                 tmp[0] = Adress;
 
                 _Data = tmp;
@@ -892,7 +890,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x03;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.SetAdressMode);
+                _CMD = ((byte)Command.Set_AdresseMode);
                 tmp[0] = AdressMode;
 
                 _Data = tmp;
@@ -918,7 +916,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x03;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.SetCrcCheck);
+                _CMD = ((byte)Command.Set_CRCMode);
                 tmp[0] = CrcCheck;
 
                 _Data = tmp;
@@ -945,7 +943,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x03;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.SetBaudRate);
+                _CMD = ((byte)Command.Set_BaudRate);
                 tmp[0] = BaudRate;
 
                 _Data = tmp;
@@ -974,7 +972,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x03;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.SetProtectionMode);
+                _CMD = ((byte)Command.Set_ProtectionMode);
                 tmp[0] = AdressMode;
 
                 _Data = tmp;
@@ -1000,7 +998,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x02;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.SleepMode);
+                _CMD = ((byte)Command.Sleep_Mode);
                 _Data = null;
 
                 CRCTool crc;
@@ -1048,7 +1046,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x02;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.RWMGetMagField);
+                _CMD = ((byte)Command.Get_Field);
                 _Data = null;
 
                 CRCTool crc;
@@ -1073,7 +1071,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x02;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.GetAdress);
+                _CMD = ((byte)Command.Get_Adresse);
                 _Data = null;
 
                 CRCTool crc;
@@ -1099,7 +1097,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x02;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.GetLogicalAdress);
+                _CMD = ((byte)Command.Get_Logical_Adresse);
                 _Data = null;
 
                 CRCTool crc;
@@ -1124,7 +1122,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x02;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.GetAdressMode);
+                _CMD = ((byte)Command.Get_AdresseMode);
                 _Data = null;
 
                 CRCTool crc;
@@ -1149,7 +1147,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x02;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.GetProtectionMode);
+                _CMD = ((byte)Command.Get_ProtectionMode);
                 _Data = null;
 
                 CRCTool crc;
@@ -1175,7 +1173,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x03;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.GetEEPROM);
+                _CMD = ((byte)Command.Read_RWM);
                 tmp[0] = add;
                 _Data = tmp;
 
@@ -1202,7 +1200,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x05;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.SetEEPROM);
+                _CMD = ((byte)Command.Write_RWM);
                 tmp[0] = add;
                 tmp[1] = (byte)((data & 0xFF00) >> 8);
                 tmp[2] = (byte)(data & 0x00FF);
@@ -1231,7 +1229,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x02;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.GetRWMPotVal);
+                _CMD = ((byte)Command.Read_POT_VAL);
 
                 CRCTool crc;
                 crc = new CRCTool();
@@ -1255,7 +1253,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x05;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.SetRWMPotVal);
+                _CMD = ((byte)Command.Set_EEPROM_POT_VAL);
                 tmp[0] = add;
                 tmp[1] = (byte)((data & 0xFF00) >> 8);
                 tmp[2] = (byte)(data & 0x00FF);
@@ -1283,7 +1281,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x02;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.GetRWMUID);
+                _CMD = ((byte)Command.Read_RWMUID);
 
                 CRCTool crc;
                 crc = new CRCTool();
@@ -1307,7 +1305,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x06;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.SetRWMUID);
+                _CMD = ((byte)Command.Write_RWMUID);
                 tmp[3] = (byte)((data & 0xFF000000) >> 24);
                 tmp[2] = (byte)((data & 0x00FF0000) >> 16);
                 tmp[1] = (byte)((data & 0x0000FF00) >> 8);
@@ -1337,7 +1335,7 @@ namespace Fennobex.RFID {
                 _LENH = 0x00;
                 _LENL = 0x02;
                 _ID = CommManadger.GetId();
-                _CMD = ((byte)Command.RWMInfo);
+                _CMD = ((byte)Command.RWM_Info);
                 _Data = null;
 
                 CRCTool crc;
