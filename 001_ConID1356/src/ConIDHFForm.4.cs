@@ -107,7 +107,7 @@ namespace ConID1356
                 }
                 // Rows.Add(count) creates NbBlock empty rows. With AllowUserToAddRows off there is
                 // no trailing new row, so row i is block i.
-                dataGridViewMEMORY.Rows.Add(mle.TAG[0].NbBlock);
+                dataGridViewMEMORY.Rows.Add((int)mle.TAG[0].NbBlock);
                 for (int i = 0; i < (int)mle.TAG[0].NbBlock; i++)
                 {
                     dataGridViewMEMORY.Rows[i].Cells[0].Value = i;

@@ -526,6 +526,7 @@ namespace Fennobex.RFID
 									datareceived[6 + j] = buffout[9 + j]; //Données
 								}
 								ReceivePacket = new ConIDHF.Packet(datareceived);
+								ReceivePacket.Direction = ConIDHF.Sense.IN;
 							}
 							else
 							{
@@ -661,6 +662,7 @@ namespace Fennobex.RFID
 									datareceived[6 + j] = buffout[9 + j]; //Données
 								}
 								ReceivePacket = new ConIDHF.Packet(datareceived);
+								ReceivePacket.Direction = ConIDHF.Sense.IN;
 							}
 							else
 							{

@@ -25,6 +25,8 @@ namespace ConID1356.Tests
                 Info info = line.Act.RWMInfo(2);
                 Assert.Equal(Acknldg.OperationSuccessful, info.AckCode);
                 Assert.Equal(1, info.Type);
+                // the answer is logged as a received frame
+                Assert.Contains(ConIDHF.SendReceiveQueue.ToArray(), packet => packet.Direction == Sense.IN);
 
                 TAG tag = Assert.Single(line.Act.Status(2));
                 Assert.Equal(Acknldg.OperationSuccessful, line.Act.Write(2, 0x20, 0, 1, new byte[] { 8, 7, 6, 5, 4, 3, 2, 1 }, tag.UID));
