@@ -140,6 +140,22 @@ namespace ConID1356.Tests
         }
 
         [Fact]
+        public void NxpLoginTakesThePasswordMaskedWithTheRandomNumber()
+        {
+            using (BusLine line = new BusLine())
+            {
+                TwoData random = line.Act.GetRandomNumber(1, 0x20, 4, NxpTag);
+                Assert.Equal(Acknldg.OperationSuccessful, random.AckCode);
+                uint mask = random.Data | (uint)random.Data << 16;
+
+                Assert.Equal(Acknldg.WrongLogin, line.Act.SetPassword(1, 0x20, 4, 0x02, 0x12345678 ^ mask, NxpTag));
+                Assert.Equal(Acknldg.WrongLogin, line.Act.WritePassword(1, 0x20, 4, 0x02, 0x0BADCAFE, NxpTag));
+                Assert.Equal(Acknldg.OperationSuccessful, line.Act.SetPassword(1, 0x20, 4, 0x02, 0x00000000 ^ mask, NxpTag));
+                Assert.Equal(Acknldg.OperationSuccessful, line.Act.WritePassword(1, 0x20, 4, 0x02, 0x0BADCAFE, NxpTag));
+            }
+        }
+
+        [Fact]
         public void BootloadProgramsASmallHexFile()
         {
             using (BusLine line = new BusLine(open: false))
