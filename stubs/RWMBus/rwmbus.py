@@ -248,8 +248,11 @@ class Module:
         if cmd >= 0x20:
             return self.nxp_command(tag, cmd, args)
         return {0x10: self.read, 0x11: self.write, 0x12: self.lock, 0x13: self.stay_quiet,
-                0x14: self.select, 0x15: self.reset_to_ready, 0x16: self.write_afi,
-                0x17: self.lock_afi, 0x18: self.write_dsfid, 0x19: self.lock_dsfid,
+                0x14: self.select, 0x15: self.reset_to_ready,
+                0x16: lambda t, o, a: self.write_identifier(t, 'afi', a[0]),
+                0x17: lambda t, o, a: self.lock_identifier(t, 'afi'),
+                0x18: lambda t, o, a: self.write_identifier(t, 'dsfid', a[0]),
+                0x19: lambda t, o, a: self.lock_identifier(t, 'dsfid'),
                 0x1A: self.get_info}[cmd](tag, option, args)
 
     @staticmethod
@@ -306,28 +309,19 @@ class Module:
         tag.quiet = tag.selected = False
         return [OK]
 
-    def write_afi(self, tag, option, args):
-        if tag.afi_locked:
+    @staticmethod
+    def write_identifier(tag, name, value):
+        """Write AFI or DSFID (name 'afi' or 'dsfid') unless it is locked."""
+        if getattr(tag, name + '_locked'):
             return [BLOCK_LOCKED]
-        tag.afi = args[0]
+        setattr(tag, name, value)
         return [OK]
 
-    def lock_afi(self, tag, option, args):
-        if tag.afi_locked:
+    @staticmethod
+    def lock_identifier(tag, name):
+        if getattr(tag, name + '_locked'):
             return [BLOCK_ALREADY_LOCKED]
-        tag.afi_locked = True
-        return [OK]
-
-    def write_dsfid(self, tag, option, args):
-        if tag.dsfid_locked:
-            return [BLOCK_LOCKED]
-        tag.dsfid = args[0]
-        return [OK]
-
-    def lock_dsfid(self, tag, option, args):
-        if tag.dsfid_locked:
-            return [BLOCK_ALREADY_LOCKED]
-        tag.dsfid_locked = True
+        setattr(tag, name + '_locked', True)
         return [OK]
 
     def get_info(self, tag, option, args):
