@@ -2116,6 +2116,7 @@ namespace ConID1356
             this.dataGridViewMEMORY.Size = new System.Drawing.Size(407, 223);
             this.dataGridViewMEMORY.TabIndex = 4;
             this.dataGridViewMEMORY.CellParsing += new System.Windows.Forms.DataGridViewCellParsingEventHandler(this.dataGridViewMEMORY_CellParsing);
+            this.dataGridViewMEMORY.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewMEMORY_CellEndEdit);
             this.dataGridViewMEMORY.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dataGridViewMEMORY_EditingControlShowing);
             // 
             // contextMenuStripMemory

@@ -536,6 +536,14 @@ namespace ConID1356
 
         private void dataGridViewMEMORY_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
+            // A grid that never raised CellParsing (Mono) leaves the typed text in the cell.
+            DataGridViewCell cell = dataGridViewMEMORY.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            if (cell.Value is string)
+            {
+                DataGridViewCellParsingEventArgs parsing = new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex, cell.Value, cell.ValueType, cell.InheritedStyle);
+                dataGridViewMEMORY_CellParsing(sender, parsing);
+                cell.Value = parsing.Value;
+            }
         }
 
         private void exportToolStripMenuItem_Click(object sender, EventArgs e)

@@ -704,6 +704,7 @@ namespace ConID1356
         private void buttonExit_Click(object sender, EventArgs e)
         {
             ComPort.Dispose();
+            Close();
             Dispose();
         }
     }

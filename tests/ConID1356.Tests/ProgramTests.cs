@@ -52,6 +52,24 @@ namespace ConID1356.Tests
         }
 
         [Fact]
+        public void HexTypedIntoTheMemoryGridBecomesTheByte()
+        {
+            using (ConIDHFForm form = new ConIDHFForm())
+            {
+                FieldInfo field = typeof(ConIDHFForm).GetField("dataGridViewMEMORY", BindingFlags.Instance | BindingFlags.NonPublic);
+                DataGridView grid = (DataGridView)field.GetValue(form);
+                grid.Columns.Add("Block", "Block");
+                grid.Columns.Add("O0", "0");
+                grid.Rows.Add(1);
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "AB";
+                grid.EndEdit();
+                Assert.Equal(0xAB, grid.Rows[0].Cells[1].Value);
+            }
+        }
+
+        [Fact]
         public void FrameLogNodeShowsDirectionAndFields()
         {
             ConIDHF.Packet sent = new ConIDHF.Packet();
