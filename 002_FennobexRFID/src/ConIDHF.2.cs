@@ -13,14 +13,14 @@ namespace Fennobex.RFID
 			Packet _packet = new Packet();
 			_packet.formatForSleepMode(_source, DST);
 			int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
 			lock (CommManadger.responseSignal[_packet.ID])
 			{
+			  lock (CommManadger.SendQueue)
+			  {
+			      CommManadger.SendQueue.Enqueue(_packet);
+			  }
 			  if(Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
 			   {         
 			    _packet =  CommManadger.responseSignal[i];
@@ -40,14 +40,14 @@ namespace Fennobex.RFID
 			Packet _packet = new Packet();
 			_packet.formatForReset(_source, DST);
 			int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -68,14 +68,14 @@ namespace Fennobex.RFID
             Packet _packet = new Packet();
             _packet.formatForGetMagField(_source, DST);
             int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -100,14 +100,14 @@ namespace Fennobex.RFID
 			Packet _packet = new Packet();
 			_packet.formatForGetAdress(_source, DST);
 			int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -132,14 +132,14 @@ namespace Fennobex.RFID
 			Packet _packet = new Packet();
 			_packet.formatForGetLogicalAdress(_source, DST);
 			int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -164,14 +164,14 @@ namespace Fennobex.RFID
             Packet _packet = new Packet();
             _packet.formatForGetAdressMode(_source, DST);
             int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -196,14 +196,14 @@ namespace Fennobex.RFID
             Packet _packet = new Packet();
             _packet.formatForGetProtectionMode(_source, DST);
             int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -228,14 +228,14 @@ namespace Fennobex.RFID
 			Packet _packet = new Packet();
 			_packet.formatForGetEEPROM(_source, DST, Addr);
 			int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -259,14 +259,14 @@ namespace Fennobex.RFID
 			Packet _packet = new Packet();
 			_packet.formatForSetEEPROM(_source, DST, Addr, RWMData);
 			int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -286,14 +286,14 @@ namespace Fennobex.RFID
 			Packet _packet = new Packet();
 			_packet.formatForSetRWMPotVal(_source, DST, ValNb, Eedata);
 			int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -315,14 +315,14 @@ namespace Fennobex.RFID
             Packet _packet = new Packet();
             _packet.formatForGetRWMPotVal(_source, DST);
             int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -346,14 +346,14 @@ namespace Fennobex.RFID
 			Packet _packet = new Packet();
 			_packet.formatForSetRWMUID(_source, DST, UID);
 			int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -374,14 +374,14 @@ namespace Fennobex.RFID
             Packet _packet = new Packet();
             _packet.formatForGetRWMUID(_source, DST);
             int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -406,14 +406,14 @@ namespace Fennobex.RFID
 			Packet _packet =new Packet();
 			_packet.formatForRwmInfo(_source, DST);
 			int i;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(_packet);
-            }
 
             i = _packet.ID;
             lock (CommManadger.responseSignal[_packet.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(_packet);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                 {
                     _packet = CommManadger.responseSignal[i];
@@ -447,14 +447,14 @@ namespace Fennobex.RFID
                 _packet.formatForStatus(_source, DST);
 
                 int i;
-                lock (CommManadger.SendQueue)
-                {
-                    CommManadger.SendQueue.Enqueue(_packet);
-                }
 
                 i = _packet.ID;
                 lock (CommManadger.responseSignal[_packet.ID])
                 {
+                    lock (CommManadger.SendQueue)
+                    {
+                        CommManadger.SendQueue.Enqueue(_packet);
+                    }
                     if (Monitor.Wait(CommManadger.responseSignal[i], STD_WAIT_TIME))
                     {
                         _packet = CommManadger.responseSignal[i];
@@ -482,14 +482,14 @@ namespace Fennobex.RFID
                 _packet = new Packet();
                 _packet.formatForWriteLF(_source, DST, BLStart, NbBL, TAGData);
                 int i;
-                lock (CommManadger.SendQueue)
-                {
-                    CommManadger.SendQueue.Enqueue(_packet);
-                }
 
                 i = _packet.ID;
                 lock (CommManadger.responseSignal[_packet.ID])
                 {
+                    lock (CommManadger.SendQueue)
+                    {
+                        CommManadger.SendQueue.Enqueue(_packet);
+                    }
                     if (Monitor.Wait(CommManadger.responseSignal[i], 10000))
                     {
                         _packet = CommManadger.responseSignal[i];
@@ -517,14 +517,14 @@ namespace Fennobex.RFID
                 _packet = new Packet();
                 _packet.formatForAddLF(_source, DST, BLStart, NbBL, TAGData);
                 int i;
-                lock (CommManadger.SendQueue)
-                {
-                    CommManadger.SendQueue.Enqueue(_packet);
-                }
 
                 i = _packet.ID;
                 lock (CommManadger.responseSignal[_packet.ID])
                 {
+                    lock (CommManadger.SendQueue)
+                    {
+                        CommManadger.SendQueue.Enqueue(_packet);
+                    }
                     if (Monitor.Wait(CommManadger.responseSignal[i], 10000))
                     {
                         _packet = CommManadger.responseSignal[i];
@@ -554,14 +554,14 @@ namespace Fennobex.RFID
                 _packet = new Packet();
                 _packet.formatForComparLF(_source, DST, BLStart, NbBL, TAGData);
                 int i;
-                lock (CommManadger.SendQueue)
-                {
-                    CommManadger.SendQueue.Enqueue(_packet);
-                }
 
                 i = _packet.ID;
                 lock (CommManadger.responseSignal[_packet.ID])
                 {
+                    lock (CommManadger.SendQueue)
+                    {
+                        CommManadger.SendQueue.Enqueue(_packet);
+                    }
                     if (Monitor.Wait(CommManadger.responseSignal[i], 10000))
                     {
                         _packet = CommManadger.responseSignal[i];
@@ -590,14 +590,14 @@ namespace Fennobex.RFID
                 _packet = new Packet();
                 _packet.formatForReadLF(_source, DST, BLStart, NbBl);
                 int i;
-                lock (CommManadger.SendQueue)
-                {
-                    CommManadger.SendQueue.Enqueue(_packet);
-                }
 
                 i = _packet.ID;
                 lock (CommManadger.responseSignal[_packet.ID])
                 {
+                    lock (CommManadger.SendQueue)
+                    {
+                        CommManadger.SendQueue.Enqueue(_packet);
+                    }
                     if (Monitor.Wait(CommManadger.responseSignal[i], 10000))
                     {
                         _packet = CommManadger.responseSignal[i];
@@ -624,14 +624,14 @@ namespace Fennobex.RFID
                 _packet = new Packet();
                 _packet.formatForUnSelectLF(_source, DST, UID);
                 int i;
-                lock (CommManadger.SendQueue)
-                {
-                    CommManadger.SendQueue.Enqueue(_packet);
-                }
 
                 i = _packet.ID;
                 lock (CommManadger.responseSignal[_packet.ID])
                 {
+                    lock (CommManadger.SendQueue)
+                    {
+                        CommManadger.SendQueue.Enqueue(_packet);
+                    }
                     if (Monitor.Wait(CommManadger.responseSignal[i], 10000))
                     {
                         _packet = CommManadger.responseSignal[i];
@@ -659,14 +659,14 @@ namespace Fennobex.RFID
                 _packet = new Packet();
                 _packet.formatForSelectLF(_source, DST, UID);
                 int i;
-                lock (CommManadger.SendQueue)
-                {
-                    CommManadger.SendQueue.Enqueue(_packet);
-                }
 
                 i = _packet.ID;
                 lock (CommManadger.responseSignal[_packet.ID])
                 {
+                    lock (CommManadger.SendQueue)
+                    {
+                        CommManadger.SendQueue.Enqueue(_packet);
+                    }
                     if (Monitor.Wait(CommManadger.responseSignal[i], 10000))
                     {
                         _packet = CommManadger.responseSignal[i];
@@ -694,14 +694,14 @@ namespace Fennobex.RFID
                 _packet = new Packet();
                 _packet.formatForLogin(_source, DST, PIN);
                 int i;
-                lock (CommManadger.SendQueue)
-                {
-                    CommManadger.SendQueue.Enqueue(_packet);
-                }
 
                 i = _packet.ID;
                 lock (CommManadger.responseSignal[_packet.ID])
                 {
+                    lock (CommManadger.SendQueue)
+                    {
+                        CommManadger.SendQueue.Enqueue(_packet);
+                    }
                     if (Monitor.Wait(CommManadger.responseSignal[i], 10000))
                     {
                         _packet = CommManadger.responseSignal[i];

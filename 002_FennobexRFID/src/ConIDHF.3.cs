@@ -31,7 +31,7 @@ namespace Fennobex.RFID
 			#region public
 			public static bool Init(int baudrate, string comport, BusType bus)
 			{
-				if (ReceiveThread == null)
+				if (ReceiveThread == null && SendAndFilterThreadBus == null)
 				{
 					try
 					{
@@ -115,7 +115,7 @@ namespace Fennobex.RFID
 
 			public static bool Init(int baudrate, int comport, BusType bus)
 			{
-				if (ReceiveThread == null)
+				if (ReceiveThread == null && SendAndFilterThreadBus == null)
 				{
 					try
 					{
@@ -383,7 +383,7 @@ namespace Fennobex.RFID
 						Thread.Sleep(1);
 						if (SendQueue.Count != 0)
 						{
-							SendPacket = SendQueue.Dequeue();
+							lock (SendQueue) SendPacket = SendQueue.Dequeue();
 							oSerialPort.Write(SendPacket.getByteArray(), 0, SendPacket.getByteArray().Length);
 							lock (ConIDHF.SendReceiveQueue)
 							{
@@ -481,7 +481,7 @@ namespace Fennobex.RFID
 					{
 						if (SendQueue.Count != 0)
 						{
-							SendPacket = SendQueue.Dequeue();
+							lock (SendQueue) SendPacket = SendQueue.Dequeue();
 							lock (ConIDHF.SendReceiveQueue)
 							{
 								ConIDHF.SendReceiveQueue.Enqueue(SendPacket);
@@ -615,7 +615,7 @@ namespace Fennobex.RFID
 					{
 						if (SendQueue.Count != 0)
 						{
-							SendPacket = SendQueue.Dequeue();
+							lock (SendQueue) SendPacket = SendQueue.Dequeue();
 							lock (ConIDHF.SendReceiveQueue)
 							{
 								ConIDHF.SendReceiveQueue.Enqueue(SendPacket);
@@ -699,12 +699,12 @@ namespace Fennobex.RFID
 				catch (System.IO.IOException err)
 				{
 					System.Diagnostics.Trace.WriteLine("IOException in SendAndFilter thread");
-					System.Threading.Thread.CurrentThread.Abort();
 					if (dox != null)
 					{
 						dox.xChannelClose();
 						dox.xDriverClose();
 					}
+					System.Threading.Thread.CurrentThread.Abort();
 				}
 				catch (System.ObjectDisposedException err)
 				{
@@ -779,8 +779,8 @@ namespace Fennobex.RFID
 				_SOF = (byte)ConIDHF.FIELD.SOF;
 				_SRC = SRC;
 				_DST = DST;
-				_LENH = (byte)Len;
-				_LENL = (byte)(Len >> 8);
+				_LENH = (byte)(Len >> 8);
+				_LENL = (byte)Len;
 				if (reservID)
 				{
 					_ID = CommManadger.GetId();
@@ -953,10 +953,6 @@ namespace Fennobex.RFID
 				Result++;
 				Receivepacket = new Packet();
 				Receivepacket.formatForWriteConfigLF(_source, DST, Config);
-				lock (CommManadger.SendQueue)
-				{
-					CommManadger.SendQueue.Enqueue(Receivepacket);
-				}
 				int ReceivePacketId = Receivepacket.ID;
 
 				lock (CommManadger.responseSignal[Receivepacket.ID])
@@ -965,6 +961,10 @@ namespace Fennobex.RFID
 					// Mode Correct Acknoledge - Only the Acknoledge Code Error
 					// Modification : Don't check if id() != ReceivePacket.Id because
 					//				  if frame is at the end it's automatically change the id
+					lock (CommManadger.SendQueue)
+					{
+						CommManadger.SendQueue.Enqueue(Receivepacket);
+					}
 					if (System.Threading.Monitor.Wait(CommManadger.responseSignal[ReceivePacketId], 10000))
 					{
 						Receivepacket = CommManadger.responseSignal[ReceivePacketId];
@@ -993,10 +993,6 @@ namespace Fennobex.RFID
 				
 				Receivepacket = new Packet();
 				Receivepacket.formatForWritePassLF(_source, DST, Pass);
-				lock (CommManadger.SendQueue)
-				{
-					CommManadger.SendQueue.Enqueue(Receivepacket);
-				}
 				int ReceivePacketId = Receivepacket.ID;
 
 				lock (CommManadger.responseSignal[Receivepacket.ID])
@@ -1005,6 +1001,10 @@ namespace Fennobex.RFID
 					// Mode Correct Acknoledge - Only the Acknoledge Code Error
 					// Modification : Don't check if id() != ReceivePacket.Id because
 					//				  if frame is at the end it's automatically change the id
+					lock (CommManadger.SendQueue)
+					{
+						CommManadger.SendQueue.Enqueue(Receivepacket);
+					}
 					if (System.Threading.Monitor.Wait(CommManadger.responseSignal[ReceivePacketId], 10000))
 					{
 						Receivepacket = CommManadger.responseSignal[ReceivePacketId];
@@ -1035,10 +1035,6 @@ namespace Fennobex.RFID
 				Receivepacket = new Packet();
 
 				Receivepacket.formatForLockLF(_source, DST, BlStart, NbBl, type);
-				lock (CommManadger.SendQueue)
-				{
-					CommManadger.SendQueue.Enqueue(Receivepacket);
-				}
 				int ReceivePacketId = Receivepacket.ID;
 
 				lock (CommManadger.responseSignal[Receivepacket.ID])
@@ -1047,6 +1043,10 @@ namespace Fennobex.RFID
 					// Mode Correct Acknoledge - Only the Acknoledge Code Error
 					// Modification : Don't check if id() != ReceivePacket.Id because
 					//				  if frame is at the end it's automatically change the id
+					lock (CommManadger.SendQueue)
+					{
+						CommManadger.SendQueue.Enqueue(Receivepacket);
+					}
 					if (System.Threading.Monitor.Wait(CommManadger.responseSignal[ReceivePacketId], 10000))
 					{
 						Receivepacket = CommManadger.responseSignal[ReceivePacketId];

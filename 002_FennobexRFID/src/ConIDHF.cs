@@ -12,17 +12,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForWrite_AFI(_source, DST, AFI, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -45,17 +45,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForLock_AFI(_source, DST, UID, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -78,17 +78,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForSelect(_source, DST, UID, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -111,17 +111,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForStay_Quiet(_source, DST, UID, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -144,17 +144,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForReset_To_Ready(_source, DST, UID, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -177,17 +177,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForReset_To_Ready(_source, DST, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -210,17 +210,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForLock_AFI(_source, DST, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -243,17 +243,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForGetInfo(_source, DST, UID, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -283,17 +283,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForGetInfo(_source, DST, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], READ_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -316,17 +316,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForLock_DSFID(_source, DST, UID, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -349,17 +349,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForLock_DSFID(_source, DST, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -382,17 +382,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForWrite_DSFID(_source, DST, UID, DSFID, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -415,17 +415,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForWrite_DSFID(_source, DST, DSFID, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -448,17 +448,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForLock(_source, DST, UID, BLStart, NbBL, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -481,17 +481,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForLock(_source, DST, BLStart, NbBL, Option);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -517,17 +517,17 @@ namespace Fennobex.RFID
                 pak = new Packet();
 
                 pak.formatForWrite(_source, DST, UID, BLStart, NbBL, Option, TAGData);
-                Monitor.Enter(CommManadger.SendQueue);
-                try
-                {
-                    CommManadger.SendQueue.Enqueue(pak);
-                }
-                finally { Monitor.Exit(CommManadger.SendQueue); }
                 Int32 id = pak.ID;
                 Packet signal = CommManadger.responseSignal[pak.ID];
                 Monitor.Enter(signal);
                 try
                 {
+                    Monitor.Enter(CommManadger.SendQueue);
+                    try
+                    {
+                        CommManadger.SendQueue.Enqueue(pak);
+                    }
+                    finally { Monitor.Exit(CommManadger.SendQueue); }
                     if (Monitor.Wait(CommManadger.responseSignal[id], WRITE_WAIT_TIME_TAG))
                     {
                         pak = CommManadger.responseSignal[id];
@@ -555,17 +555,17 @@ namespace Fennobex.RFID
                 pak = new Packet();
 
                 pak.formatForWrite(_source, DST, Option, BLStart, NbBL, TAGData);
-                Monitor.Enter(CommManadger.SendQueue);
-                try
-                {
-                    CommManadger.SendQueue.Enqueue(pak);
-                }
-                finally { Monitor.Exit(CommManadger.SendQueue); }
                 Int32 id = pak.ID;
                 Packet signal = CommManadger.responseSignal[pak.ID];
                 Monitor.Enter(signal);
                 try
                 {
+                    Monitor.Enter(CommManadger.SendQueue);
+                    try
+                    {
+                        CommManadger.SendQueue.Enqueue(pak);
+                    }
+                    finally { Monitor.Exit(CommManadger.SendQueue); }
                     if (Monitor.Wait(CommManadger.responseSignal[id], WRITE_WAIT_TIME_TAG))
                     {
                         pak = CommManadger.responseSignal[id];
@@ -592,17 +592,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForSetMagField(_source, DST, FieldState);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -625,17 +625,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForSetAdress(_source, DST, RWMAddr);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -658,17 +658,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForSetAdressMode(_source, DST, AddrMode);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -691,17 +691,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForSetCrcCheck(_source, DST, CrcCheck);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -724,17 +724,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForSetBaudRate(_source, DST, Baudrate);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME))
                 {
                     pak = CommManadger.responseSignal[id];
@@ -757,17 +757,17 @@ namespace Fennobex.RFID
             Packet pak = new Packet();
 
             pak.formatForSetProtectionMode(_source, DST, ProtMode);
-            Monitor.Enter(CommManadger.SendQueue);
-            try
-            {
-                CommManadger.SendQueue.Enqueue(pak);
-            }
-            finally { Monitor.Exit(CommManadger.SendQueue); }
             Int32 id = pak.ID;
             Packet signal = CommManadger.responseSignal[pak.ID];
             Monitor.Enter(signal);
             try
             {
+                Monitor.Enter(CommManadger.SendQueue);
+                try
+                {
+                    CommManadger.SendQueue.Enqueue(pak);
+                }
+                finally { Monitor.Exit(CommManadger.SendQueue); }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME))
                 {
                     pak = CommManadger.responseSignal[id];

@@ -102,13 +102,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForWrite_Password(_source, DST, UID, PW, Mfg, Option, PWID);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -129,13 +129,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForWrite_Password(_source, DST, PW, Mfg, Option, PWID);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -156,13 +156,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForLock_Password(_source, DST, UID, Mfg, Option, PWID);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -183,13 +183,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForLock_Password(_source, DST, Mfg, Option, PWID);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -210,13 +210,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForLock_Page_Protection(_source, DST, UID, Mfg, Option, PgNum);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -237,13 +237,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForLock_Page_Protection(_source, DST, Mfg, Option, PgNum);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -265,13 +265,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForGet_Protection_Status(_source, DST, UID, Mfg, Option, BLStart, NbBL);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -293,13 +293,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForGet_Protection_Status(_source, DST, Mfg, Option, BLStart, NbBL);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -320,13 +320,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForProtect_Page(_source, DST, UID, Mfg, Option, PgNum, (byte)PS);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -347,13 +347,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForProtect_Page(_source, DST, Mfg, Option, PgNum, (byte)PS);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -374,13 +374,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForSet_Password(_source, DST, UID, XPW, Mfg, Option, PWID);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -401,13 +401,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForSet_Password(_source, DST, XPW, Mfg, Option, PWID);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -430,13 +430,13 @@ namespace Fennobex.RFID
             pack.formatForGet_Random_Number(_source, DST, Mfg, Option);
             byte id;
 
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -460,13 +460,13 @@ namespace Fennobex.RFID
             pack.formatForGet_Random_Number(_source, DST, UID, Mfg, Option);
             byte id;
 
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -488,13 +488,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForPW_64b_Protection(_source, DST, Mfg, Option);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -515,13 +515,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForPW_64b_Protection(_source, DST, UID, Mfg, Option);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -542,13 +542,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForDestroy_Tag(_source, DST, Mfg, Option);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -569,13 +569,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForDestroy_Tag(_source, DST, UID, Mfg, Option);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];
@@ -602,13 +602,13 @@ namespace Fennobex.RFID
                 pack = new Packet();
                 pack.formatForRead(_source, DST, UID, BLStart, NbBL, Option);
                 byte id;
-                lock (CommManadger.SendQueue)
-                {
-                    CommManadger.SendQueue.Enqueue(pack);
-                }
                 id = pack.ID;
                 lock (CommManadger.responseSignal[pack.ID])
                 {
+                    lock (CommManadger.SendQueue)
+                    {
+                        CommManadger.SendQueue.Enqueue(pack);
+                    }
                     if (Monitor.Wait(CommManadger.responseSignal[id], READ_WAIT_TIME_TAG))
                     {
                         pack = CommManadger.responseSignal[id];
@@ -638,13 +638,13 @@ namespace Fennobex.RFID
                 pack = new Packet();
                 pack.formatForRead(_source, DST, BLStart, NbBl, Option);
                 byte id;
-                lock (CommManadger.SendQueue)
-                {
-                    CommManadger.SendQueue.Enqueue(pack);
-                }
                 id = pack.ID;
                 lock (CommManadger.responseSignal[pack.ID])
                 {
+                    lock (CommManadger.SendQueue)
+                    {
+                        CommManadger.SendQueue.Enqueue(pack);
+                    }
                     if (Monitor.Wait(CommManadger.responseSignal[id], READ_WAIT_TIME_TAG))
                     {
                         pack = CommManadger.responseSignal[id];
@@ -667,13 +667,13 @@ namespace Fennobex.RFID
             Packet pack = new Packet();
             pack.formatForWrite_AFI(_source, DST, UID, AFI, Option);
             byte id;
-            lock (CommManadger.SendQueue)
-            {
-                CommManadger.SendQueue.Enqueue(pack);
-            }
             id = pack.ID;
             lock (CommManadger.responseSignal[pack.ID])
             {
+                lock (CommManadger.SendQueue)
+                {
+                    CommManadger.SendQueue.Enqueue(pack);
+                }
                 if (Monitor.Wait(CommManadger.responseSignal[id], STD_WAIT_TIME_TAG))
                 {
                     pack = CommManadger.responseSignal[id];

@@ -384,8 +384,20 @@ namespace Fennobex.RFID {
                                     case 7: // slix sl2
                                         oneTag.TAGtype = TAG.Type.RAM;
                                         break;
+                                    case 8:
+                                        oneTag.TAGtype = TAG.Type.FRAM;
+                                        break;
 
+                                    default:
+                                        oneTag.TAGtype = TAG.Type.RAM;
+                                        break;
                                 }// end switch
+
+                                // STMicro
+                                if ((oneTag.UID & 0xE004011800000000) == 0xE004010800000000)
+                                {
+                                    oneTag.NbBlock = TAG.BlocNumber.B79;
+                                }
 
                             }// end else 
                         }// end status ok
@@ -476,6 +488,8 @@ namespace Fennobex.RFID {
                 }// end try
                 catch
                 {
+                    // a reply too short for the version and type fields
+                    tmp.AckCode = Acknldg.RWMRepError;
                     return tmp;
                 }
             }//end function

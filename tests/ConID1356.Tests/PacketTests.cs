@@ -17,6 +17,10 @@ namespace ConID1356.Tests
             Assert.Equal(WriteDsfidFrame, packet.getByteArray());
             Assert.Equal(4, packet.lenght);
             Assert.True(packet.CheckCRC());
+
+            // the length-taking constructor gives the same frame
+            ConIDHF.Packet built = new ConIDHF.Packet(0xFA, 0x03, 4, false, ConIDHF.Command.Write_DSFID, new byte[] { 0x00, 0x12 });
+            Assert.Equal(WriteDsfidFrame, built.getByteArray());
         }
 
         [Fact]

@@ -135,7 +135,7 @@ namespace Fennobex.RFID.Profibus
 
 		#region Instance specific declarations
 
-		private BoardInfo _BoardInfo;
+		private static BoardInfo _BoardInfo;
 
 		#endregion
 
@@ -219,9 +219,9 @@ namespace Fennobex.RFID.Profibus
 		}
 
 		[DllImport("Cif32dll.dll", EntryPoint="DevReset")]
-		private static extern short _DevReset (ushort DevNumber, ushort Mode, ulong Timeout);
+		private static extern short _DevReset (ushort DevNumber, ushort Mode, uint Timeout);
 		[DllImport("Cif32dll.dll", EntryPoint="DevSetHostState")]
-		private static extern short _DevSetHostState (ushort DevNumber, ushort Mode, ulong Timeout);
+		private static extern short _DevSetHostState (ushort DevNumber, ushort Mode, uint Timeout);
 
 		[DllImport("Cif32dll.dll", EntryPoint="DevGetTaskState")]
 		private static extern short _DevGetTaskState (ushort DevNumber, ushort TaskAreaID, ushort Size, ref TaskData Data);
@@ -232,11 +232,11 @@ namespace Fennobex.RFID.Profibus
 		
 		public static short DevReset (ushort DevNumber, ushort Mode, ulong Timeout)
 		{
-			return _DevReset(DevNumber, Mode, Timeout);
+			return _DevReset(DevNumber, Mode, (uint)Timeout);
 		}
 		public static short DevSetHostState (ushort DevNumber, ushort Mode, ulong Timeout)
 		{
-			return _DevSetHostState(DevNumber, Mode, Timeout);
+			return _DevSetHostState(DevNumber, Mode, (uint)Timeout);
 		}
 
 		public static short DevGetTaskState (ushort DevNumber, ushort TaskAreaID, ushort size, ref TaskData Data)
@@ -406,6 +406,7 @@ namespace Fennobex.RFID.Profibus
 						(tRecvMsg.nr == tSendMsg.nr))
 						break;
 				}
+				if (retrycount == 0) rsSendStatus = CIFDeviceDriver.DRV_DEV_GET_NO_MESSAGE;
 			}
 			return rsSendStatus;
 		}
@@ -459,15 +460,17 @@ namespace Fennobex.RFID.Profibus
 		public CIFDeviceDriver
 			()
 		{
+			lock (typeof(CIFDeviceDriver))
 			if ((_UsageCounter++)==0)
 			{
 				_DriverStatus = DevOpenDriver (0);
-				if (_DriverStatus == DRV_NO_ERROR) _DriverStatus = UpdateBoardInfo();
+				if (_DriverStatus == DRV_NO_ERROR) UpdateBoardInfo();
 			}
 		}
 		~CIFDeviceDriver
 			()
 		{
+			lock (typeof(CIFDeviceDriver))
 			if ((--_UsageCounter)==0)
 			{
 				if (_DriverStatus == DRV_NO_ERROR) 
