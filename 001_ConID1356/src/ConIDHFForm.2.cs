@@ -1728,7 +1728,7 @@ namespace ConID1356
             this.numericUpDownPW.CausesValidation = false;
             this.numericUpDownPW.Location = new System.Drawing.Point(91, 46);
             this.numericUpDownPW.Maximum = new decimal(new int[] {
-            0,
+            -1,
             0,
             0,
             0});

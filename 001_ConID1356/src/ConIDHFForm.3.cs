@@ -253,6 +253,9 @@ namespace ConID1356
             tableLayoutPanelTAG.ColumnCount = 2;
             tableLayoutPanelTAG.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 100));
             tableLayoutPanelTAG.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            // The previous tag buttons and labels are disposed, not only removed.
+            while (tableLayoutPanelTAG.Controls.Count > 0)
+                tableLayoutPanelTAG.Controls[0].Dispose();
             tableLayoutPanelTAG.Controls.Clear();
             // The arrays are replaced each call, with one button and one label per tag of this
             // head.

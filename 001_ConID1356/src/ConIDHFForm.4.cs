@@ -173,6 +173,11 @@ namespace ConID1356
                     break;
 
             }
+            // A module with no tag in its field shows only itself; the commands below need a tag.
+            if (mle.TAG.Count == 0)
+            {
+                return;
+            }
             if (mle.TAG[0].TAGtype == TAG.Type.FRAM || mle.TAG[0].TAGtype == TAG.Type.RAM)
             {
                 comboBoxTagCommand.Items.Clear();
@@ -262,7 +267,7 @@ namespace ConID1356
             // current number format.
             if (radioButtonAscii.Checked)
             {
-                radioButtonMLEHex_CheckedChanged(null, null);
+                radioButtonAscii_CheckedChanged(null, null);
             }
             else if (radioButtonTagDec.Checked)
             {

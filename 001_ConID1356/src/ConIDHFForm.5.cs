@@ -44,7 +44,7 @@ namespace ConID1356
                 {
                     if (infos.AckCode == ConIDHF.Acknldg.COL)
                     {
-                        Messagequeue.Enqueue(new TreeNode(DateTime.Now.ToString() + " : Collision at address " + (i - 1).ToString("X02"), 2, 2));
+                        Messagequeue.Enqueue(new TreeNode(DateTime.Now.ToString() + " : Collision at address " + (i).ToString("X02"), 2, 2));
                     }
                     else
                     {
@@ -198,10 +198,10 @@ namespace ConID1356
                     break;
                 }
             }
-            // The timer is started before its interval is read from the text box. A non-numeric
-            // entry makes Convert.ToInt32 throw after Start has already run.
+            // The interval is taken from the text box as its own handler does (text that is not a
+            // positive number keeps the old interval), then the timer starts.
+            toolStripTextBoxTime_TextChanged(null, null);
             Polling.Start();
-            Polling.Interval = Convert.ToInt32(toolStripTextBoxTime.Text);
             // Polls once immediately, so the first update does not wait a full interval.
             Polling_Tick(null, null);
         }

@@ -125,11 +125,11 @@ namespace ConID1356
             /* set columns names */
             if (((RFID.RWM)comboBoxTagCommand.Tag).TAG[0].TAGtype == RFID.TAG.Type.LF)
             {
-                // Byte headers count down toward the right. With 7 columns on a non TagIt_HFI_Plus
-                // tag, columns 1 to 5 are titled 4, 3, 2, 1, 0. These loops also restore header 1
-                // after Get Protection Status has renamed it.
+                // Byte headers count down toward the right, to 0. A TagIt_HFI_Plus tag has two
+                // status columns after its bytes: with 5 columns, columns 1 and 2 are titled 1, 0.
+                // These loops also restore header 1 after Get Protection Status has renamed it.
                 for (i = 1; i < dataGridViewMEMORY.ColumnCount - 2; i++)
-                    dataGridViewMEMORY.Columns[i].HeaderText = Convert.ToString(dataGridViewMEMORY.ColumnCount - 2 - i);
+                    dataGridViewMEMORY.Columns[i].HeaderText = Convert.ToString(dataGridViewMEMORY.ColumnCount - 3 - i);
             }
             else
             {

@@ -138,11 +138,11 @@ namespace ConID1356
                             }
                         }
                     }
-                    else
+                    else if (comboBoxTagCommand.Text == "Write")
                     {
                         // Addressed mode passes the UID of TAG[0]; the other modes use the
                         // overload without a UID. In every mode the flags come from the addressed,
-                        // selected and option controls.
+                        // selected and option controls. Add and Compare exist for LF tags alone.
                         if (radioButtonTagAdressed.Checked)
                         {
                             Ack = act.Write(((RWM)comboBoxTagCommand.Tag).Address,
@@ -1251,7 +1251,7 @@ namespace ConID1356
                         // and arguments, so they must not use either.
                         if (radioButtonAscii.Checked == true)
                         {
-                            radioButtonMLEHex_CheckedChanged(null, null);
+                            radioButtonAscii_CheckedChanged(null, null);
                         }
                         else if(radioButtonTagDec.Checked == true)
                         {

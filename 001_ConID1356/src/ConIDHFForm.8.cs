@@ -46,10 +46,10 @@ namespace ConID1356
                 this.numericUpDownTagNb.Hexadecimal=false;
                 this.numericUpDownTagAdd.Hexadecimal = false;
                 this.numericUpDownPW.Hexadecimal = false;
-                // The password box gets the full int range in both modes, alongside the change of
-                // display base.
-                this.numericUpDownPW.Maximum = int.MaxValue;
-                this.numericUpDownPW.Minimum = int.MinValue;
+                // The password box gets the full 32-bit unsigned range in both modes, alongside the
+                // change of display base.
+                this.numericUpDownPW.Maximum = uint.MaxValue;
+                this.numericUpDownPW.Minimum = 0;
                 // Block numbers in column 0 show as two digits; block 10 reads "10" in decimal and
                 // "0A" in hex.
                 dataGridViewMEMORY.Columns[0].DefaultCellStyle.Format = "D02";
@@ -67,8 +67,8 @@ namespace ConID1356
             {
                 this.numericUpDownTagNb.Hexadecimal = true;
                 this.numericUpDownTagAdd.Hexadecimal = true;
-                this.numericUpDownPW.Maximum = int.MaxValue;
-                this.numericUpDownPW.Minimum = int.MinValue;
+                this.numericUpDownPW.Maximum = uint.MaxValue;
+                this.numericUpDownPW.Minimum = 0;
                 this.numericUpDownPW.Hexadecimal = true;
                 dataGridViewMEMORY.Columns[0].DefaultCellStyle.Format = "X02";
             }
@@ -413,8 +413,8 @@ namespace ConID1356
                 //Write RWM
                 case "Write RWM":
                     // The explicit decimal-to-UInt16 cast throws OverflowException outside
-                    // 0..65535, so nothing is sent and the catch turns the data box salmon. The
-                    // catch also takes any exception thrown by the call itself.
+                    // 0..65535, so nothing is sent and the catch turns the data box salmon and the
+                    // result FormatError. The catch also takes any exception thrown by the call.
                     try
                     {
                         //get value to write
@@ -427,6 +427,7 @@ namespace ConID1356
                     {
                         //display error indicator
                         numericUpDownDataMLE.BackColor = Color.LightSalmon;
+                        result3 = ConIDHF.Acknldg.FormatError;
                     }
                     break;
 
@@ -462,6 +463,7 @@ namespace ConID1356
                     catch
                     {
                         numericUpDownDataMLE.BackColor = Color.LightSalmon;
+                        result3 = ConIDHF.Acknldg.FormatError;
                     }
                     break;
 

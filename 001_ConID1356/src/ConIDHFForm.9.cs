@@ -83,13 +83,15 @@ namespace ConID1356
                 buttonOkAdM.BackColor = Color.LightGreen;
                 labelActualValue.Text = "Actual address value : " + data.Data.ToString();
 
-                // The acknowledge of this call is not checked before its data is shown.
+                // The logical address is shown only when its read succeeds.
                 data = act.GetLogicalAddress(255);
                 // Only the low byte is kept. For example, 0x1234 shows as 0x34 = 52. The masked
                 // value lies in 0..255, and assigning it to numericUpDownAdd throws if it falls
                 // outside that control's Minimum/Maximum.
-                labelValueEEPROMADD.Text = "Actual logical address : " + ((data.Data & 0xFF)).ToString();
-                numericUpDownAdd.Value = (data.Data & 0xFF);
+                if (data.AckCode == (ConIDHF.Acknldg)0) {
+                    labelValueEEPROMADD.Text = "Actual logical address : " + ((data.Data & 0xFF)).ToString();
+                    numericUpDownAdd.Value = (data.Data & 0xFF);
+                }
 
                 data = act.GetAddressMode(255);
                 Messagequeue.Enqueue(new TreeNode(DateTime.Now.ToString() + " : Actual address of the RWM connected " + data.Data.ToString("X02"), 0, 0));

@@ -507,9 +507,10 @@ namespace ConID1356
         {
             pictureBoxBootloadProgess.Image = Properties.Resources.Bootload;
             pictureBoxBootloadProgess.Visible = true;
-            // Exit stays disabled until RunWorkerCompleted, so the port is not disposed during
-            // programming.
+            // Exit and Program stay disabled until RunWorkerCompleted, so the port is not disposed
+            // and no second run starts during programming.
             buttonExit.Enabled = false;
+            buttonProgram.Enabled = false;
             writeToDebugOut("Programming in progress .........");
             backgroundWorkerProgram.RunWorkerAsync();
         }
@@ -580,7 +581,7 @@ namespace ConID1356
         {
             groupBoxProgram.Visible = false;
             DebugOut.Visible = false;
-            pictureBox1.Image = Properties.Resources.close;
+            pictureBox1.Image = Properties.Resources.open;
             // The click handler casts Tag to int, so Tag must be set before the first click. A
             // value of 2 means the log is shown.
             pictureBox1.Tag = 1;
@@ -602,7 +603,10 @@ namespace ConID1356
 
         private void FormBootloader_FormClosing(object sender, FormClosingEventArgs e)
         {
-            ComPort.Dispose();
+            // The window stays open while programming runs, as Exit is disabled then.
+            e.Cancel = backgroundWorkerProgram.IsBusy;
+            if (!e.Cancel)
+                ComPort.Dispose();
         }
 
         private void buttonConnection_Click(object sender, EventArgs e)
@@ -612,7 +616,7 @@ namespace ConID1356
             if (buttonConnection.Text == "Connect")
             {
                 connectInfo();
-                buttonConnection.Text = "Disconnect";
+                buttonConnection.Text = groupBoxProgram.Visible ? "Disconnect" : "Connect";
             }
             else
             {
@@ -676,14 +680,15 @@ namespace ConID1356
             // DebugOut, so the loader never writes to a control owned by the UI thread. The text
             // goes back through ReportProgress.
             TextBox DebugOutThread = new TextBox();
+            // The status image is set in RunWorkerCompleted, on the UI thread.
             if(DoProgram(DebugOutThread) == true)
             {
                 Thread.Sleep(5000);
-                pictureBoxBootloadProgess.Image = Properties.Resources.BootloadOK;
+                e.Result = Properties.Resources.BootloadOK;
             }
             else
             {
-                pictureBoxBootloadProgess.Image = Properties.Resources.BootloadKO;
+                e.Result = Properties.Resources.BootloadKO;
             }                
             // This single report carries the whole log of the run. ProgressChanged runs on the UI
             // thread and appends it to DebugOut.
@@ -692,7 +697,13 @@ namespace ConID1356
 
         private void backgroundWorkerProgram_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A loader that threw (a read timeout, an unreadable file) is a failed run.
+            if (e.Error != null)
+                writeToDebugOut(e.Error.Message);
+            pictureBoxBootloadProgess.Image = e.Error == null ? (Image)e.Result : Properties.Resources.BootloadKO;
             buttonExit.Enabled = true;
+            // A run started from the constructor keeps the manual controls disabled.
+            buttonProgram.Enabled = buttonHexFile.Enabled;
         }
 
         private void backgroundWorkerProgram_ProgressChanged(object sender, ProgressChangedEventArgs e)

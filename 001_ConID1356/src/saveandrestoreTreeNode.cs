@@ -19,34 +19,44 @@ namespace ConID1356
             ArrayList list = new ArrayList( ); 
 
             FileStream stream = File.OpenWrite( FileName ); 
-            BinaryFormatter b = new BinaryFormatter( ); 
+            try
+            {
+                BinaryFormatter b = new BinaryFormatter( ); 
 
-            // Only top-level nodes are listed; their children are serialized inside each TreeNode.
-            foreach( TreeNode node in treeView.Nodes ) 
-                list.Add( node ); 
+                // Only top-level nodes are listed; their children are serialized inside each TreeNode.
+                foreach( TreeNode node in treeView.Nodes ) 
+                    list.Add( node ); 
 
-            b.Serialize( stream, list ); 
-
-            stream.Close( ); 
+                b.Serialize( stream, list ); 
+            }
+            finally
+            {
+                stream.Close( ); 
+            }
 	
 		}
 
 		public void ChargeTreeView( TreeView treeView , string FileName)
 		{
                 FileStream stream = File.OpenRead( FileName ); 
-                BinaryFormatter b = new BinaryFormatter( ); 
-                // The binder limits which types the stream may create; anything else makes
-                // Deserialize throw SerializationException.
-                b.Binder = new TreeViewSerializationBinder( );
-                treeView.Nodes.Clear( ); 
-                treeView.BeginUpdate( ); 
-                ArrayList list = (ArrayList)b.Deserialize( stream ); 
+                try
+                {
+                    BinaryFormatter b = new BinaryFormatter( ); 
+                    // The binder limits which types the stream may create; anything else makes
+                    // Deserialize throw SerializationException.
+                    b.Binder = new TreeViewSerializationBinder( );
+                    treeView.Nodes.Clear( ); 
+                    treeView.BeginUpdate( ); 
+                    ArrayList list = (ArrayList)b.Deserialize( stream ); 
 
-                foreach( TreeNode node in list ) 
-                    treeView.Nodes.Add( node ); 
+                    foreach( TreeNode node in list ) 
+                        treeView.Nodes.Add( node ); 
+                }
+                finally
+                {
                     treeView.EndUpdate( ); 
-
-                stream.Close( );
+                    stream.Close( );
+                }
 
 		}
 
@@ -56,22 +66,29 @@ namespace ConID1356
 			XmlTextWriter textWriter;
 
 			textWriter = new XmlTextWriter (filename,System.Text.Encoding.UTF8);
+			try
+			{
 
-			//On ajoute une mise en forme automatique au fichier afin de faciliter la comprhension et le dépannage ! 
-			textWriter.Formatting  = Formatting.Indented;
+				//On ajoute une mise en forme automatique au fichier afin de faciliter la comprhension et le dépannage ! 
+				textWriter.Formatting  = Formatting.Indented;
 
-			//On ajoute une tabulation pour la mise en forme
-			textWriter.Indentation +=2;
+				//On ajoute une tabulation pour la mise en forme
+				textWriter.Indentation +=2;
     
-			//On crée maintenant l'entête du fichier xml (<?xml version="1.0"?>)
-			textWriter.WriteStartDocument();
+				//On crée maintenant l'entête du fichier xml (<?xml version="1.0"?>)
+				textWriter.WriteStartDocument();
 
-			// Only the children are written; the node passed in gets no element of its own.
-			foreach (TreeNode n in Tnode.Nodes)
-				writeNewsML(textWriter, n, filename);
-
-			//On ferme le XmlTextWriter en fin de traitement
-			textWriter.Close();
+				// The node passed in is the one root element; its children are written inside it.
+				textWriter.WriteStartElement(Tnode.Text);
+				foreach (TreeNode n in Tnode.Nodes)
+					writeNewsML(textWriter, n, filename);
+				textWriter.WriteEndElement();
+			}
+			finally
+			{
+				//On ferme le XmlTextWriter en fin de traitement
+				textWriter.Close();
+			}
  
 		}
 
@@ -103,10 +120,10 @@ namespace ConID1356
 					{
 						s=node.Text;
 						// A child of "Attributes" reads name="value". For id="42", s1 is id and s2
-						// is 42.
+						// is 42; the value may hold '=' itself.
 						s1=s.Split('=')[0];
 						s=node.Text;
-						s2=s.Split('=')[1];
+						s2=s.Split(new char[] {'='}, 2)[1];
 						s=s2;
 						s2=s.Split('"')[1];
 						w.WriteAttributeString(s1,s2);
