@@ -2647,40 +2647,5 @@ namespace ConID1356
             this.ResumeLayout(false);
 
         }
-
-        #region Initialization
-
-        /// <summary>
-        /// A Maximum of 16 matches the default scan zone of 0 to 15, which covers 16 addresses.
-        /// </summary>
-        /// <summary>
-        /// Limited to 250 through 255, and starts at 250.
-        /// </summary>
-        /// <summary>
-        /// Accepts addresses 0 through 199.
-        /// </summary>
-        /// <summary>
-        /// Images are picked by position: 0 error, 1 right arrow, 2 left arrow, 3 plain element.
-        /// The packet tree uses 3 by default, so inserting an image shifts every later index.
-        /// </summary>
-        /// <summary>
-        /// Positions are 0 check, 1 warning and 2 error. Adding an image in front renumbers the
-        /// rest.
-        /// </summary>
-        /// <summary>
-        /// Fully qualified because System.Timers is also imported and has its own Timer. This one
-        /// ticks on the UI thread, and it is enabled at 10 ms from the moment the form is built.
-        /// </summary>
-        /// <summary>
-        /// Tree nodes pick icons by index from 0 to 42, so adding or reordering images changes
-        /// which icon every later index shows.
-        /// </summary>
-        /// <summary>
-        /// Fires every 2000 ms, the same value the refresh time box starts with. It starts
-        /// disabled.
-        /// </summary>
-
-        #endregion
-        
     }
 }

@@ -30,6 +30,10 @@ namespace ConID1356
 
 		private TreeView treeViewArchitectur;
 
+		/// <summary>
+		/// Tree nodes pick icons by index from 0 to 42, so adding or reordering images changes
+		/// which icon every later index shows.
+		/// </summary>
 		private ImageList SystemRFID;
 
 		private Panel MLEView;
@@ -52,6 +56,9 @@ namespace ConID1356
 
 		private Label labelAdresseMLE;
 
+		/// <summary>
+		/// Accepts addresses 0 through 199.
+		/// </summary>
 		private NumericUpDown numericUpDownAdresseMLE;
 
 		private Label labelAdd;
@@ -76,17 +83,26 @@ namespace ConID1356
 
 		private ContextMenuStrip contextMenuStripPacket;
 
+		/// <summary>
+		/// Images are picked by position: 0 error, 1 right arrow, 2 left arrow, 3 plain element.
+		/// The packet tree uses 3 by default, so inserting an image shifts every later index.
+		/// </summary>
 		private ImageList INOUTList;
 
 		private TabPage tabMessage;
 
 		private TreeView treeViewMessage;
 
+		/// <summary>
+		/// Positions are 0 check, 1 warning and 2 error. Adding an image in front renumbers the
+		/// rest.
+		/// </summary>
 		private ImageList MessageList;
 
 		/// <summary>
 		/// This resolves to System.Windows.Forms.Timer, so Tick fires on the UI thread. Handlers
-		/// can update the log trees directly, but a long handler blocks the window.
+		/// can update the log trees directly, but a long handler blocks the window. It is enabled at
+		/// 10 ms from the moment the form is built.
 		/// </summary>
 		private Timer ActualisePacketLog;
 
@@ -185,7 +201,8 @@ namespace ConID1356
 
 		/// <summary>
 		/// Also a Windows Forms timer. Ticks are queued on the UI thread and never overlap, so a
-		/// slow poll delays the next tick rather than running alongside it.
+		/// slow poll delays the next tick rather than running alongside it. It fires every 2000 ms,
+		/// the same value the refresh time box starts with, and starts disabled.
 		/// </summary>
 		private Timer Polling;
 
@@ -317,8 +334,14 @@ namespace ConID1356
 
 		private Label label3;
 
+		/// <summary>
+		/// A Maximum of 16 matches the default scan zone of 0 to 15, which covers 16 addresses.
+		/// </summary>
 		private ProgressBar progressBar;
 
+		/// <summary>
+		/// Limited to 250 through 255, and starts at 250.
+		/// </summary>
 		private NumericUpDown SourceAdresse;
 
 		private Label label4;
