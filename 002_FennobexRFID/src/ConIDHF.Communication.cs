@@ -17,10 +17,10 @@ namespace Fennobex.RFID
 		{
 			public static bool[] TabID;
 			public static byte cnt;
-			public static Fennobex.RFID.ConIDHF.Packet[] responseSignal;
-			public static Fennobex.RFID.ConIDHF.Packet ReceivePacketSignal;
-			public static Queue<Fennobex.RFID.ConIDHF.Packet> SendQueue;
-			public static Queue<Fennobex.RFID.ConIDHF.Packet> ReceiveQueue;
+			public static Packet[] responseSignal;
+			public static Packet ReceivePacketSignal;
+			public static Queue<Packet> SendQueue;
+			public static Queue<Packet> ReceiveQueue;
 			private static Thread ReceiveThread;
 			private static Thread SendAndFilterThread;
 			private static Thread SendAndFilterThreadBus;
@@ -48,9 +48,9 @@ namespace Fennobex.RFID
 							oSerialPort.WriteTimeout = 3000;
 							oSerialPort.Open();
 
-							ConIDHF.SendReceiveQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
-							SendQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
-							ReceiveQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
+							ConIDHF.SendReceiveQueue = new Queue<Packet>();
+							SendQueue = new Queue<Packet>();
+							ReceiveQueue = new Queue<Packet>();
 							ReceivePacketSignal = new Packet();
 							responseSignal = new Packet[256];
 							ReceiveThread = new Thread(Receive);
@@ -64,8 +64,8 @@ namespace Fennobex.RFID
 						if (bus == BusType.Profibus)
 						{
 							InitCIFBoard(1);
-							ConIDHF.SendReceiveQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
-							SendQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
+							ConIDHF.SendReceiveQueue = new Queue<Packet>();
+							SendQueue = new Queue<Packet>();
 							ReceivePacketSignal = new Packet();
 							responseSignal = new Packet[256];
 							SendAndFilterThreadBus = new Thread(SendAndFilterBus);
@@ -75,8 +75,8 @@ namespace Fennobex.RFID
 						if (bus == BusType.DeviceNet)
 						{
 							InitCIFBoard(0);
-							ConIDHF.SendReceiveQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
-							SendQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
+							ConIDHF.SendReceiveQueue = new Queue<Packet>();
+							SendQueue = new Queue<Packet>();
 							ReceivePacketSignal = new Packet();
 							responseSignal = new Packet[256];
 							SendAndFilterThreadBus = new Thread(SendAndFilterBus);
@@ -87,8 +87,8 @@ namespace Fennobex.RFID
 						if (bus == BusType.Ethernet)
 						{
 							InitCIFBoardX(1);
-							ConIDHF.SendReceiveQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
-							SendQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
+							ConIDHF.SendReceiveQueue = new Queue<Packet>();
+							SendQueue = new Queue<Packet>();
 							ReceivePacketSignal = new Packet();
 							responseSignal = new Packet[256];
 							SendAndFilterThreadBus = new Thread(SendAndFilterBusX);
@@ -132,9 +132,9 @@ namespace Fennobex.RFID
 							oSerialPort.WriteTimeout = 3000;
 							oSerialPort.Open();
 
-							ConIDHF.SendReceiveQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
-							SendQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
-							ReceiveQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
+							ConIDHF.SendReceiveQueue = new Queue<Packet>();
+							SendQueue = new Queue<Packet>();
+							ReceiveQueue = new Queue<Packet>();
 							ReceivePacketSignal = new Packet();
 							responseSignal = new Packet[256];
 							ReceiveThread = new Thread(Receive);
@@ -148,8 +148,8 @@ namespace Fennobex.RFID
 						if (bus == BusType.Profibus)
 						{
 							InitCIFBoard(1);
-							ConIDHF.SendReceiveQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
-							SendQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
+							ConIDHF.SendReceiveQueue = new Queue<Packet>();
+							SendQueue = new Queue<Packet>();
 							ReceivePacketSignal = new Packet();
 							responseSignal = new Packet[256];
 							SendAndFilterThreadBus = new Thread(SendAndFilterBus);
@@ -159,8 +159,8 @@ namespace Fennobex.RFID
 						if (bus == BusType.DeviceNet)
 						{
 							InitCIFBoard(0);
-							ConIDHF.SendReceiveQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
-							SendQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
+							ConIDHF.SendReceiveQueue = new Queue<Packet>();
+							SendQueue = new Queue<Packet>();
 							ReceivePacketSignal = new Packet();
 							responseSignal = new Packet[256];
 							SendAndFilterThreadBus = new Thread(SendAndFilterBus);
@@ -170,8 +170,8 @@ namespace Fennobex.RFID
 						if (bus == BusType.Ethernet)
 						{
 							InitCIFBoardX(0);
-							ConIDHF.SendReceiveQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
-							SendQueue = new Queue<Fennobex.RFID.ConIDHF.Packet>();
+							ConIDHF.SendReceiveQueue = new Queue<Packet>();
+							SendQueue = new Queue<Packet>();
 							ReceivePacketSignal = new Packet();
 							responseSignal = new Packet[256];
 							SendAndFilterThreadBus = new Thread(SendAndFilterBusX);
@@ -241,7 +241,7 @@ namespace Fennobex.RFID
 			#region private
 			public static void Receive()
 			{
-				ConIDHF.Packet Receivepacket;
+				Packet Receivepacket;
 				byte[] buffer = new byte[1024];
 				byte bytetoreceive;
 				Int16 LenDatatoReceive = 0;
@@ -372,8 +372,8 @@ namespace Fennobex.RFID
 
 			public static void SendAndFilter()
 			{
-				ConIDHF.Packet SendPacket = new ConIDHF.Packet();
-				ConIDHF.Packet ReceivePacket = new ConIDHF.Packet();
+				Packet SendPacket = new Packet();
+				Packet ReceivePacket = new Packet();
 				int ReceivePacketId;
 
 				try
@@ -456,7 +456,7 @@ namespace Fennobex.RFID
 			//Thread for Profibus
 			public static void SendAndFilterBus()
 			{
-				ConIDHF.Packet SendPacket = new ConIDHF.Packet();
+				Packet SendPacket = new Packet();
 				short p;
 
 				try
@@ -513,7 +513,7 @@ namespace Fennobex.RFID
 							{
 								p = CIFDeviceDriver.DevExchangeIO((ushort)_board, 0, ref buffin, 0x00, 64, out buffout, 100);
 							}
-							ConIDHF.Packet ReceivePacket = null;
+							Packet ReceivePacket = null;
 							if (buffout[4] >= 2 && buffout[4] <= buffout.Length - 9)
 							{
 								byte[] datareceived = new byte[buffout[4] + 7];
@@ -525,7 +525,7 @@ namespace Fennobex.RFID
 								{
 									datareceived[6 + j] = buffout[9 + j]; //Données
 								}
-								ReceivePacket = new ConIDHF.Packet(datareceived);
+								ReceivePacket = new Packet(datareceived);
 								ReceivePacket.Direction = ConIDHF.Sense.IN;
 							}
 							else
@@ -582,7 +582,7 @@ namespace Fennobex.RFID
 			//Thread for Ethernet
 			public static void SendAndFilterBusX()
 			{
-				ConIDHF.Packet SendPacket = new ConIDHF.Packet();
+				Packet SendPacket = new Packet();
 				byte[] buffin, buffout;
 				DevXMngr dox = null;
 				try
@@ -649,7 +649,7 @@ namespace Fennobex.RFID
 								dox.xChannelIOWrite(0, 0, 64, ref buffin);
 								dox.xChannelIORead(0, 0, 64, ref buffout);
 							}
-							ConIDHF.Packet ReceivePacket = null;
+							Packet ReceivePacket = null;
 							if (buffout[4] >= 2 && buffout[4] <= buffout.Length - 9)
 							{
 								byte[] datareceived = new byte[buffout[4] + 7];
@@ -661,7 +661,7 @@ namespace Fennobex.RFID
 								{
 									datareceived[6 + j] = buffout[9 + j]; //Données
 								}
-								ReceivePacket = new ConIDHF.Packet(datareceived);
+								ReceivePacket = new Packet(datareceived);
 								ReceivePacket.Direction = ConIDHF.Sense.IN;
 							}
 							else

@@ -1,5 +1,6 @@
 using Hilscher;
 using System;
+using Communication.IO.Tools;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -22,7 +23,7 @@ namespace Fennobex.RFID
                 Byte[] NewData = new Byte[10];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -48,13 +49,13 @@ namespace Fennobex.RFID
                 NewData[2] = (Byte)UID;							//UID
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 // The CRC is taken only once the header fields and _Data are final, and the cast
                 // keeps just the low 8 bits of the result.
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             /// <summary>
@@ -65,7 +66,7 @@ namespace Fennobex.RFID
             {
                 Byte[] NewData = new Byte[2];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -77,11 +78,11 @@ namespace Fennobex.RFID
                 NewData[1] = DSFID;			//DSFID
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             /// <summary>
@@ -96,7 +97,7 @@ namespace Fennobex.RFID
                 Byte[] NewData = new Byte[11 + Data.Length];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -131,11 +132,11 @@ namespace Fennobex.RFID
                 }
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
 
             }
 
@@ -148,7 +149,7 @@ namespace Fennobex.RFID
                 Byte[] NewData = new Byte[3 + Data.Length];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -166,11 +167,11 @@ namespace Fennobex.RFID
                 }
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
 
             }
 
@@ -182,7 +183,7 @@ namespace Fennobex.RFID
                 Byte[] NewData = new Byte[2];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -196,11 +197,11 @@ namespace Fennobex.RFID
 
                 _Data = NewData;
 
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
 
             }
 
@@ -212,7 +213,7 @@ namespace Fennobex.RFID
             {
                 Byte[] NewData = new Byte[3];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -225,11 +226,11 @@ namespace Fennobex.RFID
                 NewData[2] = ProtType;
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
 
             }
 
@@ -243,7 +244,7 @@ namespace Fennobex.RFID
                 Byte[] NewData = new Byte[2 + Data.Length];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -263,11 +264,11 @@ namespace Fennobex.RFID
                 }
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
 
             }
 
@@ -279,7 +280,7 @@ namespace Fennobex.RFID
                 Byte[] NewData = new Byte[2 + Data.Length];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -296,11 +297,11 @@ namespace Fennobex.RFID
                 }
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             /// <summary>
@@ -311,7 +312,7 @@ namespace Fennobex.RFID
                 Byte[] NewData = new Byte[2 + Data.Length];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -329,11 +330,11 @@ namespace Fennobex.RFID
                 }
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
 
             }
 
@@ -346,7 +347,7 @@ namespace Fennobex.RFID
                 Byte[] NewData = new Byte[4];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -361,13 +362,13 @@ namespace Fennobex.RFID
                 NewData[3] = (Byte)(UID);
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
 
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             /// <summary>
@@ -378,7 +379,7 @@ namespace Fennobex.RFID
                 Byte[] NewData = new Byte[4];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -392,11 +393,11 @@ namespace Fennobex.RFID
                 NewData[3] = (Byte)(UID);
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             /// <summary>
@@ -407,7 +408,7 @@ namespace Fennobex.RFID
                 byte[] NewData = new byte[2];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -419,11 +420,11 @@ namespace Fennobex.RFID
                 NewData[1] = (byte)(LOGIN & 0xFF);
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             /// <summary>
@@ -434,7 +435,7 @@ namespace Fennobex.RFID
                 Byte[] NewData = new Byte[2];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -446,11 +447,11 @@ namespace Fennobex.RFID
                 NewData[1] = (byte)(Pass & 0xFF);
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             /// <summary>
@@ -461,7 +462,7 @@ namespace Fennobex.RFID
                 Byte[] NewData = new Byte[2];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;			//2 bytes plus compliqués à gérer alors on ne s'en sert pas
@@ -473,13 +474,13 @@ namespace Fennobex.RFID
                 NewData[1] = (byte)(Config & 0xFF);
 
                 _Data = NewData;
-                Communication.IO.Tools.CRCTool CRCCalculator = new Communication.IO.Tools.CRCTool();
-                CRCCalculator.Init(Communication.IO.Tools.CRCTool.CRCCode.CRC8_CCITT);
+                CRCTool CRCCalculator = new CRCTool();
+                CRCCalculator.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (Byte)CRCCalculator.crcbitbybitfast(getByteArrayForCRC());
 
 
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 

@@ -23,7 +23,7 @@ namespace Fennobex.RFID
             {
                 byte[] _tmp = new byte[11];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -48,7 +48,7 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             /// <summary>
@@ -58,7 +58,7 @@ namespace Fennobex.RFID
             {
                 byte[] _tmp = new byte[3];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -75,13 +75,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForWrite_AFI(Byte SRC, Byte DST, UInt64 UID, Byte AFI, Byte Option)
             {
                 byte[] _tmp = new byte[10];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -105,13 +105,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForWrite_AFI(Byte SRC, Byte DST, Byte AFI, Byte Option)
             {
                 byte[] _tmp = new byte[2];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -127,14 +127,14 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             public void formatForSet_Password(Byte SRC, Byte DST, UInt64 UID, UInt32 PW, Byte Mfg, Byte Option, Byte PWID)
             {
                 byte[] _tmp = new byte[15];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -164,13 +164,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForSet_Password(Byte SRC, Byte DST, UInt32 PW, Byte Mfg, Byte Option, Byte PWID)
             {
                 byte[] _tmp = new byte[7];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -192,13 +192,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForWrite_Password(Byte SRC, Byte DST, UInt64 UID, UInt32 PW, Byte Mfg, Byte Option, Byte PWID)
             {
                 byte[] _tmp = new byte[15];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -228,13 +228,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForWrite_Password(Byte SRC, Byte DST, UInt32 PW, Byte Mfg, Byte Option, Byte PWID)
             {
                 byte[] _tmp = new byte[7];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -256,13 +256,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForLock_Password(Byte SRC, Byte DST, UInt64 UID, Byte Mfg, Byte Option, Byte PWID)
             {
                 byte[] _tmp = new byte[11];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -288,13 +288,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForLock_Password(Byte SRC, Byte DST, Byte Mfg, Byte Option, Byte PWID)
             {
                 byte[] _tmp = new byte[3];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -311,14 +311,14 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             public void formatForLock_Page_Protection(Byte SRC, Byte DST, UInt64 UID, Byte Mfg, Byte Option, Byte PgNum)
             {
                 byte[] _tmp = new byte[11];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -343,13 +343,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForLock_Page_Protection(Byte SRC, Byte DST, Byte Mfg, Byte Option, Byte PgNum)
             {
                 byte[] _tmp = new byte[3];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -366,14 +366,14 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             public void formatForProtect_Page(Byte SRC, Byte DST, UInt64 UID, Byte Mfg, Byte Option, Byte PgNum, Byte ProtSt)
             {
                 byte[] _tmp = new byte[12];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -400,13 +400,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForProtect_Page(Byte SRC, Byte DST, Byte Mfg, Byte Option, Byte PgNum, Byte ProtSt)
             {
                 byte[] _tmp = new byte[4];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -424,14 +424,14 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             public void formatForGet_Protection_Status(Byte SRC, Byte DST, UInt64 UID, Byte Mfg, Byte Option, Byte BLStart, Byte NbBL)
             {
                 byte[] _tmp = new byte[12];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -458,13 +458,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForGet_Protection_Status(Byte SRC, Byte DST, Byte Mfg, Byte Option, Byte BLStart, Byte NbBL)
             {
                 byte[] _tmp = new byte[4];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -483,14 +483,14 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             public void formatForGet_Random_Number(Byte SRC, Byte DST, UInt64 UID, Byte Mfg, Byte Option)
             {
                 byte[] _tmp = new byte[10];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -514,13 +514,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForGet_Random_Number(Byte SRC, Byte DST, Byte Mfg, Byte Option)
             {
                 byte[] _tmp = new byte[2];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -536,14 +536,14 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             public void formatForDestroy_Tag(Byte SRC, Byte DST, UInt64 UID, Byte Mfg, Byte Option)
             {
                 byte[] _tmp = new byte[10];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -567,13 +567,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForDestroy_Tag(Byte SRC, Byte DST, Byte Mfg, Byte Option)
             {
                 byte[] _tmp = new byte[2];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -589,14 +589,14 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             public void formatForPW_64b_Protection(Byte SRC, Byte DST, UInt64 UID, Byte Mfg, Byte Option)
             {
                 byte[] _tmp = new byte[10];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -620,13 +620,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForPW_64b_Protection(Byte SRC, Byte DST, Byte Mfg, Byte Option)
             {
                 byte[] _tmp = new byte[2];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -642,14 +642,14 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             public void formatForLock_AFI(Byte SRC, Byte DST, UInt64 UID, Byte Option)
             {
                 byte[] _tmp = new byte[9];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -672,14 +672,14 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             public void formatForSelect(Byte SRC, Byte DST, UInt64 UID, Byte Option)
             {
                 byte[] _tmp = new byte[9];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -702,13 +702,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForStay_Quiet(Byte SRC, Byte DST, UInt64 UID, Byte Option)
             {
                 byte[] _tmp = new byte[9];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -731,14 +731,14 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             public void formatForReset_To_Ready(Byte SRC, Byte DST, UInt64 UID, Byte Option)
             {
                 byte[] _tmp = new byte[9];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -761,13 +761,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForReset_To_Ready(Byte SRC, Byte DST, Byte Option)
             {
                 byte[] _tmp = new byte[1];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -782,14 +782,14 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             public void formatForLock_AFI(Byte SRC, Byte DST, Byte Option)
             {
                 byte[] _tmp = new byte[1];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -804,14 +804,14 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             public void formatForLock_DSFID(Byte SRC, Byte DST, UInt64 UID, Byte Option)
             {
                 byte[] _tmp = new byte[9];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -834,13 +834,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForLock_DSFID(Byte SRC, Byte DST, Byte Option)
             {
                 byte[] _tmp = new byte[1];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -855,13 +855,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForGetInfo(Byte SRC, Byte DST, UInt64 UID, Byte FLag)
             {
                 byte[] _tmp = new byte[9];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -884,13 +884,13 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
             public void formatForGetInfo(Byte SRC, Byte DST, Byte Option)
             {
                 byte[] _tmp = new byte[1];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0f;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -905,7 +905,7 @@ namespace Fennobex.RFID
                 crcTap8.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crcTap8.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
         }
 

@@ -810,7 +810,7 @@ namespace Fennobex.RFID {
             public void formatForStatus(byte SRC, byte DST)
             {
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -824,7 +824,7 @@ namespace Fennobex.RFID {
                 crctool.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crctool.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
 
             }//end function format the packet Status         
 
@@ -838,7 +838,7 @@ namespace Fennobex.RFID {
             {
                 byte[] tmp = new byte[1];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -860,7 +860,7 @@ namespace Fennobex.RFID {
                 crc = new CRCTool();
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -871,7 +871,7 @@ namespace Fennobex.RFID {
             {
                 byte[] tmp = new byte[1];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -887,7 +887,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -898,7 +898,7 @@ namespace Fennobex.RFID {
             {
                 byte[] tmp = new byte[1];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -914,7 +914,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
             /// <summary>
@@ -924,7 +924,7 @@ namespace Fennobex.RFID {
             {
                 byte[] tmp = new byte[1];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -940,7 +940,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -951,7 +951,7 @@ namespace Fennobex.RFID {
             {
                 byte[] tmp = new byte[1];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -967,7 +967,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -980,7 +980,7 @@ namespace Fennobex.RFID {
                 byte[] tmp = new byte[1];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -996,7 +996,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -1006,7 +1006,7 @@ namespace Fennobex.RFID {
             public void formatForSleepMode(byte SRC, byte DST)
             {
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1020,7 +1020,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -1030,7 +1030,7 @@ namespace Fennobex.RFID {
             public void formatForReset(byte SRC, byte DST)
             {
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1044,7 +1044,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -1054,7 +1054,7 @@ namespace Fennobex.RFID {
             public void formatForGetMagField(byte SRC, byte DST)
             {
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1068,7 +1068,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -1079,7 +1079,7 @@ namespace Fennobex.RFID {
             public void formatForGetAdress(byte SRC, byte DST)
             {
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1093,7 +1093,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -1105,7 +1105,7 @@ namespace Fennobex.RFID {
             public void formatForGetLogicalAdress(byte SRC, byte DST)
             {
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1119,7 +1119,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -1130,7 +1130,7 @@ namespace Fennobex.RFID {
             public void formatForGetAdressMode(byte SRC, byte DST)
             {
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1144,7 +1144,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -1155,7 +1155,7 @@ namespace Fennobex.RFID {
             public void formatForGetProtectionMode(byte SRC, byte DST)
             {
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1169,7 +1169,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -1181,7 +1181,7 @@ namespace Fennobex.RFID {
             {
                 byte[] tmp = new byte[1];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1196,7 +1196,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }
 
 
@@ -1208,7 +1208,7 @@ namespace Fennobex.RFID {
                 byte[] tmp = new byte[3];
 
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1226,7 +1226,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }//end function
 
 
@@ -1237,7 +1237,7 @@ namespace Fennobex.RFID {
             public void formatForGetRWMPotVal(byte SRC, byte DST)
             {
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1250,7 +1250,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }//end function
 
 
@@ -1261,7 +1261,7 @@ namespace Fennobex.RFID {
             {
                 byte[] tmp = new byte[3];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1279,7 +1279,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }//end function
 
 
@@ -1289,7 +1289,7 @@ namespace Fennobex.RFID {
             public void formatForGetRWMUID(byte SRC, byte DST)
             {
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1302,7 +1302,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }//end function
 
 
@@ -1313,7 +1313,7 @@ namespace Fennobex.RFID {
             {
                 byte[] tmp = new byte[4];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1332,7 +1332,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }//end function
 
 
@@ -1343,7 +1343,7 @@ namespace Fennobex.RFID {
             public void formatForRwmInfo(byte SRC, byte DST)
             {
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1357,7 +1357,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }//end function
 
 
@@ -1370,7 +1370,7 @@ namespace Fennobex.RFID {
             {
                 byte[] tmp = new byte[11];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1396,7 +1396,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }//end function
 
 
@@ -1408,7 +1408,7 @@ namespace Fennobex.RFID {
             {
                 byte[] tmp = new byte[3];
                 _INOUT = Sense.OUT;
-                _SOF = 0x0F;
+                _SOF = cSOF;
                 _SRC = SRC;
                 _DST = DST;
                 _LENH = 0x00;
@@ -1426,7 +1426,7 @@ namespace Fennobex.RFID {
                 crc.Init(CRCTool.CRCCode.CRC8_CCITT);
                 _CRC = (byte)crc.crcbitbybitfast(getByteArrayForCRC());
 
-                _EOF = 0xF0;
+                _EOF = cEOF;
             }//end function
 
 
