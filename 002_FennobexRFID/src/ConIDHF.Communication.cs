@@ -405,7 +405,7 @@ namespace Fennobex.RFID
 								lock (responseSignal[ReceivePacketId])
 								{
 									// WakeUp
-									System.Threading.Monitor.PulseAll(responseSignal[ReceivePacketId]);
+									Monitor.PulseAll(responseSignal[ReceivePacketId]);
 									responseSignal[ReceivePacketId] = ReceivePacket;
 								}
 							}
@@ -548,7 +548,7 @@ namespace Fennobex.RFID
 								lock (responseSignal[ReceivePacketId])
 								{
 									// WakeUp
-									System.Threading.Monitor.PulseAll(responseSignal[ReceivePacketId]);
+									Monitor.PulseAll(responseSignal[ReceivePacketId]);
 									responseSignal[ReceivePacketId] = ReceivePacket;
 								}
 							}
@@ -686,7 +686,7 @@ namespace Fennobex.RFID
 								lock (responseSignal[ReceivePacketId])
 								{
 									// WakeUp
-									System.Threading.Monitor.PulseAll(responseSignal[ReceivePacketId]);
+									Monitor.PulseAll(responseSignal[ReceivePacketId]);
 									responseSignal[ReceivePacketId] = ReceivePacket;
 								}
 							}
@@ -947,10 +947,10 @@ namespace Fennobex.RFID
 		{
 			Acknldg Ackn = Acknldg.CommWithRWMError;
 			Packet Receivepacket;
-			int Result = 0;
-			while (Result < 3)
+			int retry = 0;
+			while (retry < RetryCount)
 			{
-				Result++;
+				retry++;
 				Receivepacket = new Packet();
 				Receivepacket.formatForWriteConfigLF(_source, DST, Config);
 				int ReceivePacketId = Receivepacket.ID;
@@ -965,11 +965,11 @@ namespace Fennobex.RFID
 					{
 						CommManadger.SendQueue.Enqueue(Receivepacket);
 					}
-					if (System.Threading.Monitor.Wait(CommManadger.responseSignal[ReceivePacketId], 10000))
+					if (Monitor.Wait(CommManadger.responseSignal[ReceivePacketId], WRITE_WAIT_TIME_TAG_LF))
 					{
 						Receivepacket = CommManadger.responseSignal[ReceivePacketId];
 						Ackn = Receivepacket.extractErrorCode();
-						Result = 3;
+						retry = RetryCount;
 					}
 					else
 					{
@@ -986,10 +986,10 @@ namespace Fennobex.RFID
 		{
 			Acknldg Ackn = Acknldg.CommWithRWMError;
 			Packet Receivepacket;
-			int Result = 0;
-			while (Result < 3)
+			int retry = 0;
+			while (retry < RetryCount)
 			{
-				Result++;
+				retry++;
 				
 				Receivepacket = new Packet();
 				Receivepacket.formatForWritePassLF(_source, DST, Pass);
@@ -1005,11 +1005,11 @@ namespace Fennobex.RFID
 					{
 						CommManadger.SendQueue.Enqueue(Receivepacket);
 					}
-					if (System.Threading.Monitor.Wait(CommManadger.responseSignal[ReceivePacketId], 10000))
+					if (Monitor.Wait(CommManadger.responseSignal[ReceivePacketId], WRITE_WAIT_TIME_TAG_LF))
 					{
 						Receivepacket = CommManadger.responseSignal[ReceivePacketId];
 						Ackn = Receivepacket.extractErrorCode();
-						Result = 3;
+						retry = RetryCount;
 					}
 					else
 					{
@@ -1028,10 +1028,10 @@ namespace Fennobex.RFID
 		{
 			Acknldg Ackn = Acknldg.CommWithRWMError;
 			Packet Receivepacket;
-			int Result = 0;
-			while (Result < 3)
+			int retry = 0;
+			while (retry < RetryCount)
 			{
-				Result++;
+				retry++;
 				Receivepacket = new Packet();
 
 				Receivepacket.formatForLockLF(_source, DST, BlStart, NbBl, type);
@@ -1047,11 +1047,11 @@ namespace Fennobex.RFID
 					{
 						CommManadger.SendQueue.Enqueue(Receivepacket);
 					}
-					if (System.Threading.Monitor.Wait(CommManadger.responseSignal[ReceivePacketId], 10000))
+					if (Monitor.Wait(CommManadger.responseSignal[ReceivePacketId], WRITE_WAIT_TIME_TAG_LF))
 					{
 						Receivepacket = CommManadger.responseSignal[ReceivePacketId];
 						Ackn = Receivepacket.extractErrorCode();
-						Result = 3;
+						retry = RetryCount;
 					}
 					else
 					{

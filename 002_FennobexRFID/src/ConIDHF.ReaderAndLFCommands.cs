@@ -490,7 +490,7 @@ namespace Fennobex.RFID
                     {
                         CommManadger.SendQueue.Enqueue(_packet);
                     }
-                    if (Monitor.Wait(CommManadger.responseSignal[i], 10000))
+                    if (Monitor.Wait(CommManadger.responseSignal[i], WRITE_WAIT_TIME_TAG_LF))
                     {
                         _packet = CommManadger.responseSignal[i];
 
@@ -525,7 +525,7 @@ namespace Fennobex.RFID
                     {
                         CommManadger.SendQueue.Enqueue(_packet);
                     }
-                    if (Monitor.Wait(CommManadger.responseSignal[i], 10000))
+                    if (Monitor.Wait(CommManadger.responseSignal[i], WRITE_WAIT_TIME_TAG_LF))
                     {
                         _packet = CommManadger.responseSignal[i];
 
@@ -562,7 +562,7 @@ namespace Fennobex.RFID
                     {
                         CommManadger.SendQueue.Enqueue(_packet);
                     }
-                    if (Monitor.Wait(CommManadger.responseSignal[i], 10000))
+                    if (Monitor.Wait(CommManadger.responseSignal[i], READ_WAIT_TIME_TAG_LF))
                     {
                         _packet = CommManadger.responseSignal[i];
                         _Data = _packet.extractReadDataLF();
@@ -598,7 +598,7 @@ namespace Fennobex.RFID
                     {
                         CommManadger.SendQueue.Enqueue(_packet);
                     }
-                    if (Monitor.Wait(CommManadger.responseSignal[i], 10000))
+                    if (Monitor.Wait(CommManadger.responseSignal[i], READ_WAIT_TIME_TAG_LF))
                     {
                         _packet = CommManadger.responseSignal[i];
                         _Data = _packet.extractReadDataLF();
