@@ -642,7 +642,7 @@ namespace ConID1356
             0,
             0,
             0});
-            this.numericUpDownScanStop.ValueChanged += new System.EventHandler(this.numericUpDown2_ValueChanged);
+            this.numericUpDownScanStop.ValueChanged += new System.EventHandler(this.numericUpDownScanStop_ValueChanged);
             // 
             // numericUpDownScanStart
             // 
@@ -2552,7 +2552,7 @@ namespace ConID1356
             this.Text = "DorraVio HF LF software";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.ConIDHFForm_Load);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ConIDHF_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ConIDHFForm_FormClosing);
             this.groupBoxADMact.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxADDMLE)).EndInit();
             this.groupBoxAdress.ResumeLayout(false);

@@ -240,7 +240,7 @@ namespace ConID1356
                 treeViewArchitectur.Nodes[0].Nodes[tn1Idx].Nodes.Clear();
                 foreach (TAG tn2 in tn1.TAG)
                 {
-                    if (null != (object)tn2)
+                    if (null != tn2)
                     {
                         // RSSI holds two 3-bit values, bits 0-2 and bits 3-5, and the larger is
                         // used. For example, 0x1A gives low 2 and high 3, so 3 is used.
@@ -278,7 +278,7 @@ namespace ConID1356
         {
         }
 
-        private void numericUpDown2_ValueChanged(object sender, EventArgs e)
+        private void numericUpDownScanStop_ValueChanged(object sender, EventArgs e)
         {
         }
 
@@ -288,7 +288,7 @@ namespace ConID1356
                The reset command should be used only if a RWM have been selected in the show node dropdown list. 
                If multi device the reset is impossible (no node address known) because the code allow the selection of a three item at random.
             */
-            if (null != (object)Architecture)
+            if (null != Architecture)
             {
                 // The reset is sent only when exactly one RWM is known and its type is one of
                 // those listed. With several modules, no single target address is known.

@@ -656,7 +656,7 @@ namespace ConID1356
         /// <summary>
         /// Ferme le Component RFID a la fermeture de l'application
         /// </summary>
-        private void ConIDHF_FormClosing(object sender, FormClosingEventArgs e)
+        private void ConIDHFForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The ConIDHF component is disposed when the form closes.
             if (act != null)

@@ -31,7 +31,7 @@ namespace ConID1356
         private System.ComponentModel.IContainer components = null;
 
         public VerticalProgressBar pbZone;
-        private UInt16 b;
+        private UInt16 configurationWord;
 
         protected override void Dispose(bool disposing) 
         {
@@ -301,8 +301,8 @@ namespace ConID1356
         /// </summary>
         public UInt16 ConfigurationWord
         {
-            get {return b;}
-            set {b = value;}
+            get {return configurationWord;}
+            set {configurationWord = value;}
         }
 
         public Config()
@@ -312,7 +312,6 @@ namespace ConID1356
             // its handler, which edits this word in place.
             ConfigurationWord = 0x0B87;
 
-            ConfigurationWord = 0x0B87;
             pbZone.Value = 0;
             nudPC.Value = 0;
             cbAuto.Checked = true;
