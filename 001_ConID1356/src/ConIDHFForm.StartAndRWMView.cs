@@ -131,24 +131,24 @@ namespace ConID1356
                             // A Type not in the switch keeps this empty name, so the port is still
                             // listed but without a model name.
                             String ModelName = "";
-                            switch (inf.Type)
+                            switch ((Fennobex.RFID.RWM.Type)inf.Type)
                             {
-                                case 5:
+                                case Fennobex.RFID.RWM.Type.RWM_USB_M18_35:
                                     ModelName = "RLS-1181-220-120";
                                     break;
-                                case 6:
+                                case Fennobex.RFID.RWM.Type.RWM_USB_M18_50:
                                     ModelName = "RLS-1181-220";
                                     break;
-                                case 7:
+                                case Fennobex.RFID.RWM.Type.RWM_USB_M30_35:
                                     ModelName = "RLS-1301-220-120";
                                     break;
-                                case 8:
+                                case Fennobex.RFID.RWM.Type.RWM_USB_M30_50:
                                     ModelName = "RLS-1301-220";
                                     break;
-                                case 16:
+                                case Fennobex.RFID.RWM.Type.RWM_USB_M18_BF_CR:
                                     ModelName = "RLS-1181-230";
                                     break;
-                                case 17:
+                                case Fennobex.RFID.RWM.Type.RWM_USB_M30_BF_CR:
                                     ModelName = "RLS-1301-230";
                                     break;
                             }
@@ -226,8 +226,7 @@ namespace ConID1356
         /// </summary>
         private void BUSClick(object sender, EventArgs e)
         {
-            PictureBox Pclick = new PictureBox();
-            Pclick = (PictureBox)sender;
+            PictureBox Pclick = (PictureBox)sender;
             if (Pclick.Tag != null)
             {
                 ActivateMLEView((Fennobex.RFID.RWM)Pclick.Tag);

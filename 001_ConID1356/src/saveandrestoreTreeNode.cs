@@ -69,7 +69,7 @@ namespace ConID1356
 			try
 			{
 
-				//On ajoute une mise en forme automatique au fichier afin de faciliter la comprhension et le dépannage ! 
+				//On ajoute une mise en forme automatique au fichier afin de faciliter la compréhension et le dépannage ! 
 				textWriter.Formatting  = Formatting.Indented;
 
 				//On ajoute une tabulation pour la mise en forme
@@ -81,7 +81,7 @@ namespace ConID1356
 				// The node passed in is the one root element; its children are written inside it.
 				textWriter.WriteStartElement(Tnode.Text);
 				foreach (TreeNode n in Tnode.Nodes)
-					writeNewsML(textWriter, n, filename);
+					writeNodeXml(textWriter, n, filename);
 				textWriter.WriteEndElement();
 			}
 			finally
@@ -93,8 +93,8 @@ namespace ConID1356
 		}
 
 
-		//La mthode rcursive permettant de rcuprer l'ensemble des noeuds de chaque branches de l'arbre...
-		public void writeNewsML (XmlWriter w, TreeNode tn, string filename)
+		//La méthode récursive permettant de récupérer l'ensemble des noeuds de chaque branches de l'arbre...
+		public void writeNodeXml (XmlWriter w, TreeNode tn, string filename)
 		{
 			string s;
 			string s1, s2;
@@ -109,7 +109,7 @@ namespace ConID1356
 					w.WriteStartElement(tn.Text);
 
 					foreach (TreeNode node in tn.Nodes)
-						writeNewsML(w, node, filename);
+						writeNodeXml(w, node, filename);
 
 					//Balise de fermeture
 					w.WriteEndElement();
