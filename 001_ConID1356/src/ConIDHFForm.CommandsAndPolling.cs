@@ -347,20 +347,20 @@ namespace ConID1356
                     if (tag != null)
                     {
                         // The RSSI byte packs two 3-bit levels, bits 0-2 and bits 3-5, and the
-                        // larger one is kept. For RSSI 0x1A (binary 011010), res is 2 and res2 is
-                        // 3, so res3 is 3. The shift binds tighter than the mask, so res2 is (RSSI
+                        // larger one is kept. For RSSI 0x1A (binary 011010), lrssi is 2 and hrssi is
+                        // 3, so strssi is 3. The shift binds tighter than the mask, so hrssi is (RSSI
                         // >> 3) & 7.
-                        int res = tag.RSSI & 0x07;
-                        int res2 = tag.RSSI >> 3 & 0x07;
-                        int res3 = 0;
+                        int lrssi = tag.RSSI & 0x07;
+                        int hrssi = tag.RSSI >> 3 & 0x07;
+                        int strssi = 0;
 
-                        if (res2 > res)
+                        if (hrssi > lrssi)
                         {
-                            res3 = res2;
+                            strssi = hrssi;
                         }
                         else
                         {
-                            res3 = res;
+                            strssi = lrssi;
                         }
 
                         // Each tag node carries its own RWM with the module's address, type and
@@ -370,7 +370,7 @@ namespace ConID1356
                         rw.addTag(tag);
                         // The image index is (int)TAGtype plus the 0..7 signal level, so the image
                         // list must have an entry at every such sum.
-                        treeViewArchitectur.Nodes[0].Nodes[Iteratorarc].Nodes.Add("", tag.UID.ToString("X08"), (int)tag.TAGtype + res3, (int)tag.TAGtype + res3);
+                        treeViewArchitectur.Nodes[0].Nodes[Iteratorarc].Nodes.Add("", tag.UID.ToString("X08"), (int)tag.TAGtype + strssi, (int)tag.TAGtype + strssi);
                         // Iteratortag counts only the nodes actually added. Null tags are skipped
                         // without putting the index out of step with the child collection.
                         treeViewArchitectur.Nodes[0].Nodes[Iteratorarc].Nodes[Iteratortag].Tag = rw;
@@ -394,13 +394,13 @@ namespace ConID1356
         private void buttonExecuteMLE_Click(object sender, EventArgs e)
         {
             //variable declaration 
-            ConIDHF.Info result2;
-            ConIDHF.OneData result1;
-            ConIDHF.TwoData result8;
-            ConIDHF.FourData result13;
+            ConIDHF.Info info;
+            ConIDHF.OneData oneData;
+            ConIDHF.TwoData twoData;
+            ConIDHF.FourData fourData;
             // The ack starts as OK, so the default case and commands without an ack show OK.
             // resultat stays empty when a command returns no value.
-            ConIDHF.Acknldg result3 = ConIDHF.Acknldg.OperationSuccessful;
+            ConIDHF.Acknldg ack = ConIDHF.Acknldg.OperationSuccessful;
             string resultat = "";
 
             //test indicator
@@ -420,33 +420,33 @@ namespace ConID1356
                         //get value to write
                         value = (UInt16)numericUpDownDataMLE.Value;
                         //setting command
-                        result3 = act.WriteRWM(((RWM)MLEView.Tag).Address, (byte)numericUpDownAdresseMLE.Value, value);
+                        ack = act.WriteRWM(((RWM)MLEView.Tag).Address, (byte)numericUpDownAdresseMLE.Value, value);
                         numericUpDownDataMLE.BackColor = Color.White;
                     }
                     catch
                     {
                         //display error indicator
                         numericUpDownDataMLE.BackColor = Color.LightSalmon;
-                        result3 = ConIDHF.Acknldg.FormatError;
+                        ack = ConIDHF.Acknldg.FormatError;
                     }
                     break;
 
                 //Read RWM
                 case "Read RWM":
                     //getting value
-                    result8 = act.ReadRWM(((RWM)MLEView.Tag).Address, (byte)numericUpDownAdresseMLE.Value);
+                    twoData = act.ReadRWM(((RWM)MLEView.Tag).Address, (byte)numericUpDownAdresseMLE.Value);
                     //transforming value in hex if available
                     if (radioButtonMLEHex.Checked)
                     {
-                        resultat = result8.Data.ToString("X04");
+                        resultat = twoData.Data.ToString("X04");
 
                     }
                     else
                     {
-                        resultat = result8.Data.ToString();
+                        resultat = twoData.Data.ToString();
                     }
                     //setting answer
-                    result3 = result8.AckCode;
+                    ack = twoData.AckCode;
                     break;
 
                 //write RWM UID
@@ -457,37 +457,37 @@ namespace ConID1356
                     {
                         value2 = (UInt32)numericUpDownDataMLE.Value;
 
-                        result3 = act.WriteRWMUID(((RWM)MLEView.Tag).Address, value2);
+                        ack = act.WriteRWMUID(((RWM)MLEView.Tag).Address, value2);
                         numericUpDownDataMLE.BackColor = Color.White;
                     }
                     catch
                     {
                         numericUpDownDataMLE.BackColor = Color.LightSalmon;
-                        result3 = ConIDHF.Acknldg.FormatError;
+                        ack = ConIDHF.Acknldg.FormatError;
                     }
                     break;
 
                 //read RWM UID
                 case "Read RWM UID":
-                    result13 = act.ReadRWMUID(((RWM)MLEView.Tag).Address);
+                    fourData = act.ReadRWMUID(((RWM)MLEView.Tag).Address);
                     if (radioButtonMLEHex.Checked)
                     {
-                        resultat = result13.Data.ToString("X08");
+                        resultat = fourData.Data.ToString("X08");
 
                     }
                     else
                     {
-                        resultat = result13.Data.ToString();
+                        resultat = fourData.Data.ToString();
                     }
 
-                    result3 = result13.AckCode;
+                    ack = fourData.AckCode;
                     break;
 
                 //RWM INFO
                 case "RWM info":
-                    result2 = act.RWMInfo(((RWM)MLEView.Tag).Address);
-                    result3 = result2.AckCode;
-                    resultat = "FW : " + result2.FW.Major + "." + result2.FW.Minor + "." + result2.FW.Build + "  RWM TYPE : " + result2.Type;
+                    info = act.RWMInfo(((RWM)MLEView.Tag).Address);
+                    ack = info.AckCode;
+                    resultat = "FW : " + info.FW.Major + "." + info.FW.Minor + "." + info.FW.Build + "  RWM TYPE : " + info.Type;
                     break;
 
                 //set field
@@ -499,24 +499,24 @@ namespace ConID1356
                         {
                             // 255 addresses every module at once. Whatever SetField returns is
                             // replaced with OK, so a broadcast is always shown as acknowledged.
-                            result3 = act.SetField(255, true);
-                            result3 = ConIDHF.Acknldg.OperationSuccessful;
+                            ack = act.SetField(255, true);
+                            ack = ConIDHF.Acknldg.OperationSuccessful;
                         }
                         else
                         {
-                            result3 = act.SetField(255, false);
-                            result3 = ConIDHF.Acknldg.OperationSuccessful;
+                            ack = act.SetField(255, false);
+                            ack = ConIDHF.Acknldg.OperationSuccessful;
                         }
                     }
                     else
                     {
                         if (radioButtonMLEFieldOn.Checked)
                         {
-                            result3 = act.SetField(((RWM)MLEView.Tag).Address, true);
+                            ack = act.SetField(((RWM)MLEView.Tag).Address, true);
                         }
                         else
                         {
-                            result3 = act.SetField(((RWM)MLEView.Tag).Address, false);
+                            ack = act.SetField(((RWM)MLEView.Tag).Address, false);
                         }
                     }
 
@@ -524,9 +524,9 @@ namespace ConID1356
 
                 //get field
                 case "Get field":
-                    result1 = act.GetField(((RWM)MLEView.Tag).Address);
-                    result3 = result1.AckCode;
-                    if (result1.Data == 0)
+                    oneData = act.GetField(((RWM)MLEView.Tag).Address);
+                    ack = oneData.AckCode;
+                    if (oneData.Data == 0)
                     {
                         resultat = "0 : Field OFF";
                     }
@@ -545,12 +545,12 @@ namespace ConID1356
                         // The broadcast rule is the same as for Set field. Polling is stopped
                         // after either path, even when the ack is not OK, and stays off until
                         // Start is pressed.
-                        result3 = act.SleepMode(255);
-                        result3 = ConIDHF.Acknldg.OperationSuccessful;
+                        ack = act.SleepMode(255);
+                        ack = ConIDHF.Acknldg.OperationSuccessful;
                     }
                     else
                     {
-                        result3 = act.SleepMode(((RWM)MLEView.Tag).Address);
+                        ack = act.SleepMode(((RWM)MLEView.Tag).Address);
                     }
 
                     //stopping bus polling
@@ -562,21 +562,21 @@ namespace ConID1356
                     //broadcast handling
                     if (checkBoxBroadCast.Checked)
                     {
-                        result3 = act.Reset(255);
-                        result3 = ConIDHF.Acknldg.OperationSuccessful;
+                        ack = act.Reset(255);
+                        ack = ConIDHF.Acknldg.OperationSuccessful;
                     }
                     else
                     {
-                        result3 = act.Reset(((RWM)MLEView.Tag).Address);
+                        ack = act.Reset(((RWM)MLEView.Tag).Address);
                     }
 
                     break;
 
                 //get address mode
                 case "Get address mode":
-                    result1 = act.GetAddressMode(((RWM)MLEView.Tag).Address);
-                    result3 = result1.AckCode;
-                    if (result1.Data == 0)
+                    oneData = act.GetAddressMode(((RWM)MLEView.Tag).Address);
+                    ack = oneData.AckCode;
+                    if (oneData.Data == 0)
                     {
                         resultat = "0 : Physical mode";
                     }
@@ -589,26 +589,26 @@ namespace ConID1356
 
                 //get address
                 case "Get address":
-                    result1 = act.GetAddress(((RWM)MLEView.Tag).Address);
-                    result3 = result1.AckCode;
+                    oneData = act.GetAddress(((RWM)MLEView.Tag).Address);
+                    ack = oneData.AckCode;
 
                     if (radioButtonMLEHex.Checked)
                     {
-                        resultat = result1.Data.ToString("X02");
+                        resultat = oneData.Data.ToString("X02");
 
                     }
                     else
                     {
-                        resultat = result1.Data.ToString();
+                        resultat = oneData.Data.ToString();
                     }
 
                     break;
 
                 //set address
                 case "Set address":
-                    result3 = act.SetAddress(((RWM)MLEView.Tag).Address, (byte)numericUpDownAdresseMLE.Value);
+                    ack = act.SetAddress(((RWM)MLEView.Tag).Address, (byte)numericUpDownAdresseMLE.Value);
                     //configuration messaging
-                    if (result3 == ConIDHF.Acknldg.OperationSuccessful)
+                    if (ack == ConIDHF.Acknldg.OperationSuccessful)
                     {
                         // The reconfiguration button is enabled only when the module acknowledged
                         // the change.
@@ -624,14 +624,14 @@ namespace ConID1356
                     // mode map checked to 1 instead.
                     if (radioButtonMLEFieldOn.Checked)
                     {
-                        result3 = act.SetAddressMode(((RWM)MLEView.Tag).Address, 0);
+                        ack = act.SetAddressMode(((RWM)MLEView.Tag).Address, 0);
                     }
                     else
                     {
-                        result3 = act.SetAddressMode(((RWM)MLEView.Tag).Address, 1);
+                        ack = act.SetAddressMode(((RWM)MLEView.Tag).Address, 1);
                     }
                     //configuration messaging
-                    if (result3 == ConIDHF.Acknldg.OperationSuccessful)
+                    if (ack == ConIDHF.Acknldg.OperationSuccessful)
                     {
                         buttonRWMReconfiguration.Enabled = true;
                     }
@@ -642,14 +642,14 @@ namespace ConID1356
                 case "Set CRC mode":
                     if (radioButtonMLEFieldOn.Checked)
                     {
-                        result3 = act.SetCRCCheck(((RWM)MLEView.Tag).Address, 1);
+                        ack = act.SetCRCCheck(((RWM)MLEView.Tag).Address, 1);
                     }
                     else
                     {
-                        result3 = act.SetCRCCheck(((RWM)MLEView.Tag).Address, 0);
+                        ack = act.SetCRCCheck(((RWM)MLEView.Tag).Address, 0);
                     }
                     //configuration messaging
-                    if (result3 == ConIDHF.Acknldg.OperationSuccessful)
+                    if (ack == ConIDHF.Acknldg.OperationSuccessful)
                     {
                         buttonRWMReconfiguration.Enabled = true;
                     }
@@ -663,24 +663,24 @@ namespace ConID1356
                     // other choice also sends 0xff.
                     if (cbMLEBaudrate.SelectedItem == "115200")
                     {
-                        result3 = act.SetBaudRate(((RWM)MLEView.Tag).Address, 0xff);
+                        ack = act.SetBaudRate(((RWM)MLEView.Tag).Address, 0xff);
                     }
                     else if (cbMLEBaudrate.SelectedItem == "38400")
                     {
-                        result3 = act.SetBaudRate(((RWM)MLEView.Tag).Address, 0x00);
+                        ack = act.SetBaudRate(((RWM)MLEView.Tag).Address, 0x00);
 
                     }
                     else if (cbMLEBaudrate.SelectedItem == "19200")
                     {
-                        result3 = act.SetBaudRate(((RWM)MLEView.Tag).Address, 0x01);
+                        ack = act.SetBaudRate(((RWM)MLEView.Tag).Address, 0x01);
                     }
                     else
                     {
-                        result3 = act.SetBaudRate(((RWM)MLEView.Tag).Address, 0xff);
+                        ack = act.SetBaudRate(((RWM)MLEView.Tag).Address, 0xff);
                     }
 
                     //configuration messaging
-                    if (result3 == ConIDHF.Acknldg.OperationSuccessful)
+                    if (ack == ConIDHF.Acknldg.OperationSuccessful)
                     {
                         buttonRWMReconfiguration.Enabled = true;
                         // The message asks for a power cycle and a new configuration before the
@@ -694,20 +694,20 @@ namespace ConID1356
                 case "Set protection mode":
                     if (radioButtonMLEFieldOn.Checked)
                     {
-                        result3 = act.SetProtectionMode(((RWM)MLEView.Tag).Address, 1);
+                        ack = act.SetProtectionMode(((RWM)MLEView.Tag).Address, 1);
                     }
                     else
                     {
-                        result3 = act.SetProtectionMode(((RWM)MLEView.Tag).Address, 0);
+                        ack = act.SetProtectionMode(((RWM)MLEView.Tag).Address, 0);
                     }
 
                     break;
 
                 //get protection mode
                 case "Get protection mode":
-                    result1 = act.GetProtectionMode(((RWM)MLEView.Tag).Address);
-                    result3 = result1.AckCode;
-                    if (result1.Data == 0)
+                    oneData = act.GetProtectionMode(((RWM)MLEView.Tag).Address);
+                    ack = oneData.AckCode;
+                    if (oneData.Data == 0)
                     {
                         resultat = "0 : Protection mode OFF";
                     }
@@ -725,10 +725,10 @@ namespace ConID1356
             //result printing
             this.textBoxResultMLE.Text = resultat;
             // This shows the numeric ack code followed by its enum name.
-            this.textBoxErrorCodeMLE.Text = (int)result3 + " : " + result3;
+            this.textBoxErrorCodeMLE.Text = (int)ack + " : " + ack;
 
             //ack display
-            if (result3 != ConIDHF.Acknldg.OperationSuccessful)
+            if (ack != ConIDHF.Acknldg.OperationSuccessful)
             {
                 textBoxErrorCodeMLE.BackColor = Color.LightSalmon;
             }
@@ -1076,7 +1076,7 @@ namespace ConID1356
         /// <param name="e">Event data</param>
         private void buttonSetAdress_Click(object sender, EventArgs e)
         {
-            ConIDHF.OneData result1 = new ConIDHF.OneData();
+            ConIDHF.OneData address = new ConIDHF.OneData();
 
             //setting option
             if (radioButtonAdresseFromEEPROM.Checked)
@@ -1108,12 +1108,12 @@ namespace ConID1356
             Messagequeue.Enqueue(new TreeNode(DateTime.Now.ToString() + " : Address manager fix config -> logical address change to " + numericUpDownAdd.Value.ToString(), 0, 0));
 
             // Values are read back through address 255 after the broadcast reset.
-            result1 = act.GetAddress(255);
-            labelActualValue.Text = "Actual address value : " + result1.Data;
+            address = act.GetAddress(255);
+            labelActualValue.Text = "Actual address value : " + address.Data;
 
-            result1 = act.GetLogicalAddress(255);
+            address = act.GetLogicalAddress(255);
             // Only the low byte is shown; 0x0105 shows as 5.
-            labelValueEEPROMADD.Text = "Actual logical address : " + (result1.Data & 0xff);
+            labelValueEEPROMADD.Text = "Actual logical address : " + (address.Data & 0xff);
         }
 
         /// <summary>

@@ -352,7 +352,7 @@ namespace ConID1356
                      testflag(radioButtonTagAdressed.Checked, radioButtonTagSelected.Checked, checkBoxTagOtionFlag.Checked),
                      (byte)4);
             }
-            if ((ConIDHF.Acknldg)0 == data.AckCode)
+            if (ConIDHF.Acknldg.OperationSuccessful == data.AckCode)
             {
                 textBoxTagErrorCode.BackColor = Color.LightGreen;
                 textBoxTagErrorCode.Text = ((int)data.AckCode).ToString() + " : " + data.AckCode.ToString();

@@ -1084,7 +1084,7 @@ namespace ConID1356
 
                     // The reply codes 0x82 and 0x83 are handled like OK. The grid is filled and
                     // the result box turns green, but it still shows the actual code.
-                    if((DataTmp.AckCode == Acknldg.OperationSuccessful) || ((int)DataTmp.AckCode == 0x82) || ((int)DataTmp.AckCode == 0x83))
+                    if((DataTmp.AckCode == Acknldg.OperationSuccessful) || (DataTmp.AckCode == Acknldg.SucceededButWriteProtect) || (DataTmp.AckCode == Acknldg.ReadWriteProtect))
                     {
                         // With the option flag set, every block in TabData is preceded by one
                         // status byte, so blocks sit ReadStep + 1 bytes apart. For two 4-byte
