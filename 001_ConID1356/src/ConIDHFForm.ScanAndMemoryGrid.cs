@@ -21,7 +21,7 @@ namespace ConID1356
 
             // The scan includes both ends: every address from the start value through the stop
             // value is queried once.
-            for (byte i = (byte)numericUpDownScanStart.Value; (i) < (byte)(numericUpDownScanStop.Value + 1); i++)
+            for (byte i = (byte)numericUpDownScanStart.Value; i < (byte)(numericUpDownScanStop.Value + 1); i++)
             {
                 // Returning here does not set e.Cancel. RunWorkerCompleted still runs and builds
                 // the tree and bus views from the modules found so far.
@@ -34,49 +34,49 @@ namespace ConID1356
                 if (infos.AckCode == ConIDHF.Acknldg.OperationSuccessful)
                 {
                     // The firmware is shown as "Major.Minor.Build", for example "1.2.3".
-                    Architecture.addRWM(i, (RWM.Type)infos.Type, (infos.FW.Major).ToString() + "." + (infos.FW.Minor).ToString() + "." + (infos.FW.Build).ToString());
+                    Architecture.addRWM(i, (RWM.Type)infos.Type, infos.FW.Major.ToString() + "." + infos.FW.Minor.ToString() + "." + infos.FW.Build.ToString());
                     acks++;
                     // This handler runs on the worker thread, so log lines are queued instead of
                     // being added to UI controls directly.
-                    Messagequeue.Enqueue(new TreeNode(DateTime.Now.ToString() + " : RWM found at address " + (i).ToString("X02"), 0, 0));
+                    Messagequeue.Enqueue(new TreeNode(DateTime.Now.ToString() + " : RWM found at address " + i.ToString("X02"), 0, 0));
                 }
                 else
                 {
                     if (infos.AckCode == ConIDHF.Acknldg.COL)
                     {
-                        Messagequeue.Enqueue(new TreeNode(DateTime.Now.ToString() + " : Collision at address " + (i).ToString("X02"), 2, 2));
+                        Messagequeue.Enqueue(new TreeNode(DateTime.Now.ToString() + " : Collision at address " + i.ToString("X02"), 2, 2));
                     }
                     else
                     {
-                        Messagequeue.Enqueue(new TreeNode(DateTime.Now.ToString() + " : No RWM at address " + (i).ToString("X02"), 2, 2));
+                        Messagequeue.Enqueue(new TreeNode(DateTime.Now.ToString() + " : No RWM at address " + i.ToString("X02"), 2, 2));
                     }
                 }
                 // The progress value is the bus address, not a percentage. The progress bar's
                 // Minimum..Maximum must cover the scanned addresses, or setting Value in
                 // ProgressChanged throws ArgumentOutOfRangeException.
-                ReadArchitecture.ReportProgress((i));
+                ReadArchitecture.ReportProgress(i);
             }
         }
 
         private void ReadArchitecture_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            progressBar.Value = (e.ProgressPercentage);
+            progressBar.Value = e.ProgressPercentage;
             // Picks one of four frames from the offset from the scan start. Integer division is
             // used. With Step 10, (10 + 1) / 4 is 2, so the thresholds are 2, 4, 6 and 8. Offsets
             // of 8 or more leave the last frame shown.
-            if ((decimal)e.ProgressPercentage - numericUpDownScanStart.Value < (progressBar.Step + 1) / 4)
+            if (e.ProgressPercentage - numericUpDownScanStart.Value < (progressBar.Step + 1) / 4)
             {
                 pictureBoxBUSInit.Image = global::ConID1356.Properties.Resources.Bus_1;
             }
-            else if ((decimal)e.ProgressPercentage - numericUpDownScanStart.Value < (progressBar.Step + 1) / 4 * 2)
+            else if (e.ProgressPercentage - numericUpDownScanStart.Value < (progressBar.Step + 1) / 4 * 2)
             {
                 pictureBoxBUSInit.Image = global::ConID1356.Properties.Resources.Bus_2;
             }
-            else if ((decimal)e.ProgressPercentage - numericUpDownScanStart.Value < (progressBar.Step + 1) / 4 * 3)
+            else if (e.ProgressPercentage - numericUpDownScanStart.Value < (progressBar.Step + 1) / 4 * 3)
             {
                 pictureBoxBUSInit.Image = global::ConID1356.Properties.Resources.Bus_3;
             }
-            else if ((decimal)e.ProgressPercentage - numericUpDownScanStart.Value < (progressBar.Step + 1) / 4 * 4)
+            else if (e.ProgressPercentage - numericUpDownScanStart.Value < (progressBar.Step + 1) / 4 * 4)
             {
                 pictureBoxBUSInit.Image = global::ConID1356.Properties.Resources.Bus_4;
             }
@@ -96,7 +96,7 @@ namespace ConID1356
             ActivateBUSView();
             buttonAdressManager.Enabled = true;
 
-            buttonAdressManager.BackgroundImage = (global::ConID1356.Properties.Resources.Adresse_2);
+            buttonAdressManager.BackgroundImage = global::ConID1356.Properties.Resources.Adresse_2;
             buttonAdressManager.BackgroundImageLayout = ImageLayout.Stretch;
 
             //updating tree view
@@ -163,7 +163,7 @@ namespace ConID1356
                 if (rwm.Address == 254)
                 {
                     buttonAdressManager.Enabled = false;
-                    buttonAdressManager.BackgroundImage = (global::ConID1356.Properties.Resources.Adresse_2_disabled);
+                    buttonAdressManager.BackgroundImage = global::ConID1356.Properties.Resources.Adresse_2_disabled;
                     buttonAdressManager.BackgroundImageLayout = ImageLayout.Stretch;
                 }
                 BUS[j].Tag = rwm;
@@ -250,15 +250,15 @@ namespace ConID1356
 
         private void importerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OpenFileDialog saveFileDialog = new OpenFileDialog();
-            saveFileDialog.FileName = Application.UserAppDataPath+"\\..\\..\\Packetlog.xml";
-            if (DialogResult.OK == saveFileDialog.ShowDialog())
+            OpenFileDialog importFileDialog = new OpenFileDialog();
+            importFileDialog.FileName = Application.UserAppDataPath+"\\..\\..\\Packetlog.xml";
+            if (DialogResult.OK == importFileDialog.ShowDialog())
             {
                 // Clearing first makes an imported log replace the current packets instead of
                 // being appended to them.
                 treeViewPacket.Nodes.Clear();
                 saveandrestoreTreeNode tree = new saveandrestoreTreeNode();
-                tree.ChargeTreeView(treeViewPacket, saveFileDialog.FileName);
+                tree.ChargeTreeView(treeViewPacket, importFileDialog.FileName);
             }
         }
 
@@ -311,9 +311,7 @@ namespace ConID1356
 
         void EditingControl_TextChange(object sender, EventArgs e)
         {
-            DataGridViewTextBoxEditingControl dataGridViewTextBoxEditingControl = new DataGridViewTextBoxEditingControl();
-
-            dataGridViewTextBoxEditingControl = (DataGridViewTextBoxEditingControl)sender;
+            DataGridViewTextBoxEditingControl dataGridViewTextBoxEditingControl = (DataGridViewTextBoxEditingControl)sender;
 
             if (radioButtonTAGHex.Checked)
             {
@@ -349,9 +347,7 @@ namespace ConID1356
         }
         void EditingControl_KeyPress(object sender, KeyPressEventArgs e)
         {
-            DataGridViewTextBoxEditingControl dataGridViewTextBoxEditingControl = new DataGridViewTextBoxEditingControl();
-
-            dataGridViewTextBoxEditingControl = (DataGridViewTextBoxEditingControl)sender;
+            DataGridViewTextBoxEditingControl dataGridViewTextBoxEditingControl = (DataGridViewTextBoxEditingControl)sender;
 
             // Length limits per mode are 2 hex digits, 3 decimal digits or 1 character. Once the
             // limit is reached, further accepted characters are swallowed.
