@@ -393,17 +393,17 @@ namespace ConID1356
         {
             int RowIndex = e.RowIndex;
             int ColumnIndex = e.ColumnIndex;
-            int Dummyint = 0;
+            int parsedValue = 0;
             if (radioButtonTAGHex.Checked)
             {
                 try
                 {
-                    Dummyint = Convert.ToInt32(e.Value.ToString(), 16);
+                    parsedValue = Convert.ToInt32(e.Value.ToString(), 16);
                     // Values above a byte are clamped. For example, "300" in decimal mode is
                     // stored as 255 (0xFF).
-                    if (Dummyint < 256)
+                    if (parsedValue < 256)
                     {
-                        e.Value = Dummyint;
+                        e.Value = parsedValue;
                     }
                     else
                     {
@@ -423,13 +423,11 @@ namespace ConID1356
             {
                 try
                 {
-                    // Offset is passed as the radix. Convert.ToInt32 accepts only 2, 8, 10 or 16.
-                    // Any other radix, or text that does not parse, lands in the catch and stores
-                    // 0.
-                    Dummyint = Convert.ToInt32(e.Value.ToString(), Offset);
-                    if (Dummyint < 256)
+                    // Text that does not parse lands in the catch and stores 0.
+                    parsedValue = Convert.ToInt32(e.Value.ToString(), 10);
+                    if (parsedValue < 256)
                     {
-                        e.Value = Dummyint;
+                        e.Value = parsedValue;
                     }
                     else
                     {

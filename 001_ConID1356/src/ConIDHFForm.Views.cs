@@ -541,7 +541,7 @@ namespace ConID1356
         /// </summary>
         private void BusView_Resize(object sender, EventArgs e)
         {
-            int city, featherWidth, featherSpacingHeight, featherSpacingWidth, separatorWidth;
+            int labelHeight, squareSize, gapHeight, gapWidth, lineWidth;
             // A top strip of height BusView height / Offset is kept for the gateway, and every
             // vertical position below adds offset.
             int availableHeight = BusView.Size.Height - BusView.Size.Height / Offset;//Zone reservé a la gateway
@@ -551,23 +551,23 @@ namespace ConID1356
             {
                 // Dividing before doubling truncates once. A height of 525 gives 525 / 13 = 40, so
                 // squares are 80 and gaps 40. With a width of 900 the gaps across are (900 - 320)
-                // / 5 = 116, the separator is 40 / 8 = 5 pixels and city is 15.
-                featherWidth = availableHeight / 13 * 2;
-                featherSpacingHeight = availableHeight / 13;
-                featherSpacingWidth = (availableWidth - featherWidth * 4) / 5;
-                separatorWidth = featherSpacingHeight / 8;
-                city = separatorWidth * 3;
+                // / 5 = 116, the bus line is 40 / 8 = 5 pixels and labelHeight is 15.
+                squareSize = availableHeight / 13 * 2;
+                gapHeight = availableHeight / 13;
+                gapWidth = (availableWidth - squareSize * 4) / 5;
+                lineWidth = gapHeight / 8;
+                labelHeight = lineWidth * 3;
             }
             else
             {
-                featherWidth = availableWidth / 13 * 2;
-                featherSpacingWidth = availableWidth / 13;
-                featherSpacingHeight = (availableHeight - featherWidth * 4) / 5;
-                separatorWidth = featherSpacingWidth / 8;
-                city = separatorWidth * 2;
+                squareSize = availableWidth / 13 * 2;
+                gapWidth = availableWidth / 13;
+                gapHeight = (availableHeight - squareSize * 4) / 5;
+                lineWidth = gapWidth / 8;
+                labelHeight = lineWidth * 2;
             }
-            BusLabel.Location = new Point(city, featherSpacingHeight / 2 + offset - separatorWidth / 2 - city / 2);
-            BusLabel.Size = new Size(city, city);
+            BusLabel.Location = new Point(labelHeight, gapHeight / 2 + offset - lineWidth / 2 - labelHeight / 2);
+            BusLabel.Size = new Size(labelHeight, labelHeight);
 
             for (int j = 0; j < 4; j++)
             {
@@ -577,21 +577,21 @@ namespace ConID1356
                     // row 1, column 1. BUSHED is a stub half a gap high that runs from the bus bar
                     // down to the top centre of each square. BUSNO is the label to the right of
                     // that stub.
-                    BUS[j + k * 4].Location = new Point((j + 1) * featherSpacingWidth + j * featherWidth, (k + 1) * featherSpacingHeight + k * featherWidth + offset);
-                    BUS[j + k * 4].Size = new Size(featherWidth, featherWidth);
-                    BUSHED[j + k * 4].Location = new Point((j + 1) * featherSpacingWidth + j * featherWidth + featherWidth / 2 - separatorWidth / 2, (k + 1) * featherSpacingHeight + k * featherWidth - featherSpacingHeight / 2 + offset);
-                    BUSHED[j + k * 4].Size = new Size(separatorWidth, featherSpacingHeight / 2);
-                    BUSNO[j + k * 4].Location = new Point((j + 1) * featherSpacingWidth + j * featherWidth + featherWidth / 2 + city, (k + 1) * featherSpacingHeight + k * featherWidth + offset - city * 5 / 4);
+                    BUS[j + k * 4].Location = new Point((j + 1) * gapWidth + j * squareSize, (k + 1) * gapHeight + k * squareSize + offset);
+                    BUS[j + k * 4].Size = new Size(squareSize, squareSize);
+                    BUSHED[j + k * 4].Location = new Point((j + 1) * gapWidth + j * squareSize + squareSize / 2 - lineWidth / 2, (k + 1) * gapHeight + k * squareSize - gapHeight / 2 + offset);
+                    BUSHED[j + k * 4].Size = new Size(lineWidth, gapHeight / 2);
+                    BUSNO[j + k * 4].Location = new Point((j + 1) * gapWidth + j * squareSize + squareSize / 2 + labelHeight, (k + 1) * gapHeight + k * squareSize + offset - labelHeight * 5 / 4);
                     BUSNO[j + k * 4].AutoSize = false;
-                    BUSNO[j + k * 4].Size = new Size(city * 5, city);
+                    BUSNO[j + k * 4].Size = new Size(labelHeight * 5, labelHeight);
                 }
             }
             for (int j = 0; j < 4; j++)
             {
                 // One horizontal bar runs through the middle of the gap above each row, from the
                 // centre of the left margin to the centre of the right margin.
-                busHorizontalPictures[j].Location = new Point(featherSpacingWidth / 2 - separatorWidth / 2, featherSpacingHeight / 2 + (featherWidth + featherSpacingHeight) * j - separatorWidth / 2 + offset);
-                busHorizontalPictures[j].Size = new Size(separatorWidth + 4 * featherWidth + 4 * featherSpacingWidth, separatorWidth);
+                busHorizontalPictures[j].Location = new Point(gapWidth / 2 - lineWidth / 2, gapHeight / 2 + (squareSize + gapHeight) * j - lineWidth / 2 + offset);
+                busHorizontalPictures[j].Size = new Size(lineWidth + 4 * squareSize + 4 * gapWidth, lineWidth);
             }
             // The three vertical pieces join bar j to bar j + 1. Joints 0 and 2 sit on the right
             // edge and joint 1 on the left, so the bus zigzags through the rows. Each piece is one
@@ -600,13 +600,13 @@ namespace ConID1356
             {
                 if (j == 1)
                 {
-                    busVerticalPictures[j].Location = new Point(featherSpacingWidth / 2 - separatorWidth / 2, featherSpacingHeight / 2 + (featherWidth + featherSpacingHeight) * j - separatorWidth / 2 + offset);
+                    busVerticalPictures[j].Location = new Point(gapWidth / 2 - lineWidth / 2, gapHeight / 2 + (squareSize + gapHeight) * j - lineWidth / 2 + offset);
                 }
                 else
                 {
-                    busVerticalPictures[j].Location = new Point(4 * featherSpacingWidth + 4 * featherWidth + featherSpacingWidth / 2 - separatorWidth / 2, featherSpacingHeight / 2 + (featherWidth + featherSpacingHeight) * j - separatorWidth / 2 + offset);
+                    busVerticalPictures[j].Location = new Point(4 * gapWidth + 4 * squareSize + gapWidth / 2 - lineWidth / 2, gapHeight / 2 + (squareSize + gapHeight) * j - lineWidth / 2 + offset);
                 }
-                busVerticalPictures[j].Size = new Size(separatorWidth, featherWidth + featherSpacingHeight + separatorWidth);
+                busVerticalPictures[j].Size = new Size(lineWidth, squareSize + gapHeight + lineWidth);
             }
             BusView.Refresh();
         }
