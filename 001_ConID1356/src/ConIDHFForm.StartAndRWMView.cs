@@ -32,7 +32,7 @@ namespace ConID1356
             BusLabel = new Label();
             BusLabel = new Label();
             BusLabel.AutoSize = true;
-            BusLabel.Font = new System.Drawing.Font("Arial", 12F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            BusLabel.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             BusLabel.ForeColor = System.Drawing.Color.Black;
             BusLabel.Location = new System.Drawing.Point(246, 376);
             BusLabel.Name = "label RS485";
@@ -48,7 +48,7 @@ namespace ConID1356
             {
                 BUSNO[i] = new Label();
                 BUSNO[i].AutoSize = true;
-                BUSNO[i].Font = new System.Drawing.Font("Arial", 12F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+                BUSNO[i].Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
                 BUSNO[i].Location = new System.Drawing.Point(246, 376);
                 BUSNO[i].Name = "label";
                 BUSNO[i].Size = new System.Drawing.Size(20, 20);
