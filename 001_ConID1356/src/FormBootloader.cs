@@ -708,8 +708,7 @@ namespace ConID1356
 
         private void backgroundWorkerProgram_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            string str = (string)e.UserState;
-            DebugOut.AppendText(str);
+            DebugOut.AppendText((string)e.UserState);
         }
 
         private void buttonExit_Click(object sender, EventArgs e)
