@@ -479,6 +479,7 @@ namespace ConID1356
                     // own format.
                     dataGridViewMEMORY.Columns[i].DefaultCellStyle.Format = "X02";
                 }
+                dataGridViewMEMORY.Invalidate();
             }
         }
 
@@ -491,6 +492,7 @@ namespace ConID1356
                     // "D02" pads to at least two digits: 7 becomes "07", and 200 stays "200".
                     dataGridViewMEMORY.Columns[i].DefaultCellStyle.Format = "D02";
                 }
+                dataGridViewMEMORY.Invalidate();
             }
         }
 
